@@ -844,7 +844,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 		
 		healtSkripta = GameObject.Find("Joystick3D/HealtBar").GetComponentInChildren(typeof(HealthBar)) as HealthBar;
 		// The bar is started from the maximum and current health copied from the game script.
-		healtSkripta.HealtBar((float)playerHealtMAX,(float)playerHealt);
+		healtSkripta.HealtBar(playerHealtMAX,(float)playerHealt);
 		distancaSkripta = GameObject.Find("Joystick3D/DistancaBar").GetComponentInChildren(typeof(DistanceBar)) as DistanceBar;
 		
 		cameraSkripta = GameObject.FindWithTag ("MainCamera").GetComponent(typeof(CameraDump)) as CameraDump;

@@ -579,7 +579,7 @@ public partial class SideScrollControl2D : MonoBehaviour{
 	public virtual void CheckEnemy ( int i, int strenghtMultiplier,  int explosionKnock, float pozicijaEksplozijeX, int explosionStrenght){		
 		if(enemyArray[i].enemyTransform.gameObject.tag == "Enemy"){
 			enemyArray[i].enemyScript.explosionPosition = pozicijaEksplozijeX;
-			enemyArray[i].enemyScript.Bum(specialBum, enemyArray[i].enemyTransform.position, 1); 
+			enemyArray[i].enemyScript.SpawnParticles(specialBum, enemyArray[i].enemyTransform.position, 1); 
 			StartCoroutine(enemyArray[i].enemyScript.EnemyOver(explosionStrenght * strenghtMultiplier,  true, true, explosionKnock));	
 		}else if(enemyArray[i].enemyTransform.gameObject.tag == "EnemyB"){
 			enemyArray[i].enemyScriptB.explosionPosition = pozicijaEksplozijeX;
@@ -587,7 +587,7 @@ public partial class SideScrollControl2D : MonoBehaviour{
 			StartCoroutine(enemyArray[i].enemyScriptB.EnemyOver(explosionStrenght * strenghtMultiplier,  true, true, explosionKnock));	
 		}else if(enemyArray[i].enemyTransform.gameObject.tag == "EnemyC"){
 			enemyArray[i].enemyScriptC.explosionPosition = pozicijaEksplozijeX;
-			enemyArray[i].enemyScriptC.Bum(specialBum, enemyArray[i].enemyTransform.position, 1);
+			enemyArray[i].enemyScriptC.PlayHitParticles(specialBum, enemyArray[i].enemyTransform.position, 1);
 			StartCoroutine(enemyArray[i].enemyScriptC.EnemyOver(explosionStrenght * strenghtMultiplier,  true, true, explosionKnock));	
 		}	
 	}
@@ -595,7 +595,7 @@ public partial class SideScrollControl2D : MonoBehaviour{
 	public virtual void ShootEnemy (int i, int shootStrenght, int boomStrenght, bool knockEnemy, int knockOutForce){	
 		if(arEnemyGameObject[i].tag == "Enemy"){
 			enemyArray[i].enemyScript.gameObject.GetComponent<Animation>().Play("EnemyPromjenaboje"); 
-			enemyArray[i].enemyScript.Bum(boomStrenght, enemyArray[i].enemyTransform.position, 2);
+			enemyArray[i].enemyScript.SpawnParticles(boomStrenght, enemyArray[i].enemyTransform.position, 2);
 			StartCoroutine(enemyArray[i].enemyScript.EnemyOver (shootStrenght, knockEnemy, false, knockOutForce));
 			Accuracy(shootStrenght, 1);
 		}else if(arEnemyGameObject[i].tag == "EnemyB"){
@@ -605,7 +605,7 @@ public partial class SideScrollControl2D : MonoBehaviour{
 			Accuracy(shootStrenght, 1);
 		}else if(arEnemyGameObject[i].tag == "EnemyC"){
 			enemyArray[i].enemyScriptC.gameObject.GetComponent<Animation>().Play("EnemyCPromjenaboje"); 
-			enemyArray[i].enemyScriptC.Bum(boomStrenght, enemyArray[i].enemyTransform.position, 2);
+			enemyArray[i].enemyScriptC.PlayHitParticles(boomStrenght, enemyArray[i].enemyTransform.position, 2);
 			StartCoroutine(enemyArray[i].enemyScriptC.EnemyOver (shootStrenght, knockEnemy, false, knockOutForce));
 			Accuracy(shootStrenght, 1);
 		}

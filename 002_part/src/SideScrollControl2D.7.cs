@@ -266,6 +266,34 @@ public partial class SideScrollControl2D : MonoBehaviour
             {
                 sideScroll = sideScrollControl;
             }
+
+            public override bool MoveNext()
+            {
+                // 0 (default) starts the cut-scene, 2 is reached when the strip's 9 seconds are
+                // over, and 1 means finished.
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+
+                    case 2:
+                        // The strip is parked again: the player and the camera follow take over.
+                        cameraDump.cameraVisa = true;
+                        sideScroll.iPhoneControle = true;
+                        break;
+
+                    default:
+                        // Controls and camera follow are held while the cut-scene strip runs.
+                        cameraDump = sideScroll.cameraSkripta;
+                        sideScroll.iPhoneControle = false;
+                        cameraDump.cameraVisa = false;
+                        sideScroll.StartCoroutine(sideScroll.filmStrip.IntroductionCutScena());
+                        sideScroll.animation.Play("GlavniUvodAnim1");
+                        return Yield(2, new WaitForSeconds(9));
+                }
+                YieldDefault(1);
+                return false;
+            }
         }
     }
 }
