@@ -193,6 +193,7 @@ namespace UnityEngine
             }
             Application.loadedLevel = index;
             Application.loadedLevelName = scene.name;
+            Log($"[scene] {index} {scene.name}");
             Time.timeSinceLevelLoad = 0;
             int first = objects.Count;
             loading = true;

@@ -185,6 +185,8 @@ namespace UnityEngine
                 _parent?.children.Remove(this);
                 _parent = value;
                 value?.children.Add(this);
+                // A child of a prefab is part of the prefab.
+                if (value != null && value.gameObject.asset && !gameObject.asset) Engine.MakeAsset(gameObject);
                 position = p;
                 rotation = r;
                 _localScale = value == null ? s : Div(s, value.lossyScale);
