@@ -8,12 +8,12 @@ public class ExplosionEffect : MonoBehaviour {
   public Material thisMaterial;
   public AudioClip explosionAudio;
   public bool largeExplosion = false;
-	/// <summary>
-	/// zavrsetak is never assigned here, so it stays 0 and the fade and destroy start on the first
-	/// frame.
-	/// </summary>
 	private float zavrsetak;
 	private float vrijemeTrajanja = 2.5f;
+
+	public virtual void  Start (){
+		zavrsetak = Time.time + vrijemeTrajanja;
+	}
 
 	public virtual void  Update (){
 		// Fading begins 2 s before zavrsetak and alpha drops by 0.5 per second.
