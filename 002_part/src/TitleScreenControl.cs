@@ -544,6 +544,8 @@ public class TitleScreenControl : MonoBehaviour
 		// The short wait lets the button animation begin before the services view opens.
 		callGooglePlayServices.ShowLeaderboards();
 		yield return new WaitForSeconds(0.2f);
+		while(leaderboardgametouchPad.IsFingerDown())
+			yield return null;
 		// The flag is cleared only after the call, which keeps the button disarmed during the
 		// delay.
 		canLeaderboard = false;
@@ -557,6 +559,8 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.05f);
 		callGooglePlayServices.ShowAchievements();
 		yield return new WaitForSeconds(0.2f);
+		while(achievementsgametouchPad.IsFingerDown())
+			yield return null;
 		canAchievements = false;
 	}
 	//---------------------------------Achievements---------------------------------//
@@ -568,6 +572,8 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		Chartboost.CBBinding.showMoreApps();
 		yield return new WaitForSeconds(0.2f);
+		while(appStoregametouchPad.IsFingerDown())
+			yield return null;
 		canAppStore = false;
 	}
 	//---------------------------------LoadAppStore---------------------------------//
@@ -579,6 +585,8 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		Application.OpenURL("http://social.example/game-page");
 		yield return new WaitForSeconds(0.1f);
+		while(facebookgametouchPad.IsFingerDown())
+			yield return null;
 		canFaceBook = false;
 	}
 	//---------------------------------LoadFaceBook---------------------------------//
@@ -590,6 +598,8 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		Application.OpenURL("market://details?id=com.example.game");
 		yield return new WaitForSeconds(0.1f);
+		while(twittergametouchPad.IsFingerDown())
+			yield return null;
 		canTwitter = false;
 	}
 	//---------------------------------LoadTwitter---------------------------------//
