@@ -1,0 +1,299 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// A level's jobs (scenes 3..82), played from the start as the host runs them: scene 0's
+// GameManager, then the level loaded as the fade loads it.
+public class LevelTests
+{
+    readonly List<string> lines = new List<string>();
+    Session s;
+
+    void Level(int level, int width = 1280, int height = 800, bool landscapeDevice = false, int slot = -1)
+    {
+        string prefs = Path.GetTempFileName();
+        File.Delete(prefs);
+        s = new Session(prefs, width, height, landscapeDevice, lines.Add);
+        Random.seed = level;
+        s.Wait(0.1f);
+        if (slot >= 0) Equip(slot);
+        Application.LoadLevel(level);
+        s.Wait(0.1f);
+    }
+
+    // Carries a shop slot's stats into GameScript, as the shop's Select does.
+    static void Equip(int slot)
+    {
+        var w = Armory.Slots()[slot];
+        var g = Game;
+        if (Armory.IsGun(slot))
+            (g.gameShootTeksture, g.gameMuzzlePrefab, g.gameArrowPrefab) = (w.weaponTekstureArray[0], w.weaponMuzzlePrefab, w.weaponArrowPrefab);
+        else if (Armory.IsMelee(slot)) g.gameMeleeTeksture = w.weaponTekstureArray[0];
+        else (g.gameSpecialPrefab, g.gameSpecialWeaponID) = (w.weaponSpecialPrefab, slot);
+    }
+
+    static GameScript Game => GameObject.Find("GameManager").GetComponent<GameScript>();
+    static GameObject Player => GameObject.Find("GlavniCharacter");
+    static SideScrollControl2D Ssc => Player.GetComponent<SideScrollControl2D>();
+    static string Text(string path) => GameObject.Find(path).GetComponent<TextMesh>().text;
+
+    static T Get<T>(string field) =>
+        (T)typeof(SideScrollControl2D).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Ssc);
+    static void Set(string field, object value) =>
+        typeof(SideScrollControl2D).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Ssc, value);
+
+    // Spawns the pool's first A enemy and stands it in the player's line, dx ahead.
+    EnemyScript EnemyAhead(float dx)
+    {
+        var slot = Ssc.enemyArray.First(e => e.enemyScript && !e.enemyScript.isMegaBoss);
+        var e = slot.enemyScript;
+        slot.used = true;
+        e.enabled = true;
+        e.enemyAlive = false;
+        var p = Player.transform.position;
+        e.transform.position = new Vector3(p.x + dx, 1.57f, p.z);
+        return e;
+    }
+
+    [Fact]
+    public void LevelStartsWithHudTimerAndFilmStrip()
+    {
+        Level(5);
+        s.Wait(1);
+        Assert.Equal("  3\n\t50\t       3", Text("3DtextScore"));
+        Assert.Equal("0\t     500", Text("3DtextScoreRight(Clone)"));
+        Assert.Equal("1:33", Text("3DtimerText"));
+        Assert.Equal(0, GameObject.Find("3DFilmStrip").transform.position.x);
+        s.Wait(4);
+        Assert.Equal("1:29", Text("3DtimerText"));
+        Assert.Equal(100, GameObject.Find("3DFilmStrip").transform.position.x);
+        Assert.Equal(0, Engine.exceptionCount);
+    }
+
+    [Fact]
+    public void LevelThreeCutSceneHoldsControlsAndCameraWhileTheStripRuns()
+    {
+        Level(3);
+        var camera = GameObject.Find("Main Camera").GetComponent<CameraDump>();
+        Assert.True(Player.animation.IsPlaying("GlavniUvodAnim1"));
+        s.Wait(5);
+        Assert.False(Ssc.iPhoneControle);
+        Assert.False(camera.cameraVisa);
+        Assert.Equal(0, GameObject.Find("3DFilmStrip").transform.position.x);
+        Assert.Equal("1:44", Text("3DtimerText"));
+        s.Wait(4.5f);
+        Assert.True(Ssc.iPhoneControle);
+        Assert.True(camera.cameraVisa);
+        Assert.Equal(100, GameObject.Find("3DFilmStrip").transform.position.x);
+        Assert.Equal(0, Engine.exceptionCount);
+    }
+
+    [Fact]
+    public void HudIsLaidOutForTheScreenAndALandscapeDevice()
+    {
+        Level(5, 1024, 768, landscapeDevice: true);
+        Assert.Equal(11.7f, GameObject.Find("GUICamera").GetComponent<Camera>().orthographicSize);
+        Assert.Equal(0.8f, GameObject.Find("Joystick3D/ShootNull").transform.localScale.x, 3);
+        Assert.Equal(9.9f, GameObject.Find("Joystick3D/DistancaBar").transform.position.y, 3);
+        Level(5, 1280, 800);
+        Assert.Equal(1, GameObject.Find("Joystick3D/ShootNull").transform.localScale.x, 3);
+        Assert.Equal(2.95f, GameObject.Find("Joystick3D/DistancaBar").transform.position.x, 3);
+    }
+
+    [Fact]
+    public void StickWalksTurnsAndIdlesOnTheGround()
+    {
+        Level(5);
+        float x = Player.transform.position.x, z = Player.transform.position.z;
+        s.Do("press Joystick3D/NulaJoysticka 1 0");
+        s.Wait(1);
+        Assert.InRange(Player.transform.position.x - x, 4.5f, 6);
+        Assert.Equal(1, Player.transform.localScale.x);
+        Assert.True(Player.animation.IsPlaying("walkEdit"));
+        s.Do("lift Joystick3D/NulaJoysticka");
+        s.Wait(0.2f);
+        Assert.True(Player.animation.IsPlaying("idleEdit"));
+        s.Do("press Joystick3D/NulaJoysticka -0.5 1");
+        s.Wait(0.5f);
+        s.Do("lift Joystick3D/NulaJoysticka");
+        Assert.Equal(-1, Player.transform.localScale.x);
+        Assert.True(Player.transform.position.z < z - 1);
+        Assert.Equal(1.5f, Player.transform.position.y, 1);
+    }
+
+    [Fact]
+    public void ShootSpendsAmmoAndHitsTheEnemyInLineUntilAmmoRunsOut()
+    {
+        Level(5);
+        var enemy = EnemyAhead(6);
+        s.Do("press Joystick3D/ShootNull/Shoot");
+        s.Wait(1);
+        Assert.Equal(49, Get<int>("ammoNumber"));
+        int hit = enemy.enemyHealt;
+        Assert.Equal(Game.gameShootShortDistanceStrenght, hit);
+        Assert.Equal(1, Get<int>("brojPogodaka"));
+        s.Do("lift Joystick3D/ShootNull/Shoot");
+        Set("ammoNumber", 0);
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        Assert.Equal(0, Get<int>("ammoNumber"));
+        Assert.Equal(hit, enemy.enemyHealt);
+    }
+
+    [Fact]
+    public void ShotgunHitsEveryEnemyInItsSpread()
+    {
+        Level(5, slot: 6);
+        var near = EnemyAhead(3);
+        var far = Ssc.enemyArray.Last(e => e.enemyScript && e.enemyScript != near).enemyScript;
+        far.enabled = true;
+        far.transform.position = near.transform.position + new Vector3(2, 0, 1);
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        Assert.True(near.enemyHealt > 0);
+        Assert.True(far.enemyHealt > 0);
+        Assert.Equal(0, Engine.exceptionCount);
+    }
+
+    [Fact]
+    public void FireBowArrowFliesHitsAndExplodes()
+    {
+        Level(5, slot: 19);
+        var enemy = EnemyAhead(8);
+        var arrow = GameObject.Find("ArrowFirePrefab");
+        float x = arrow.transform.position.x;
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        Assert.True(arrow.transform.position.x > x + 2);
+        Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+        Assert.True(enemy.enemyHealt > 0);
+        Assert.Equal(0, Engine.exceptionCount);
+    }
+
+    [Fact]
+    public void MeleeHitsAndKnocksBackTheEnemyInReach()
+    {
+        Level(5);
+        var enemy = EnemyAhead(2);
+        s.Do("press Joystick3D/ActionNull/Action");
+        Assert.True(Player.animation.IsPlaying("mac"));
+        Assert.Equal(Game.gameMeleeStrenght, enemy.enemyHealt);
+        Assert.True(enemy.meleeAtack);
+        float x = enemy.transform.position.x;
+        s.Wait(0.2f);
+        Assert.True(enemy.transform.position.x > x);
+    }
+
+    [Fact]
+    public void BombBouncesTwiceThenExplodesShakingTheCameraAndHurtingEnemiesAround()
+    {
+        Level(5);
+        var enemy = EnemyAhead(8);
+        var camera = GameObject.Find("Main Camera").GetComponent<CameraDump>();
+        s.Do("tap Joystick3D/JumpNull/Jump");
+        Assert.Equal(2, Get<int>("specialAmmoNumber"));
+        Assert.NotNull(GameObject.Find("Bomba1(Clone)"));
+        for (int i = 0; i < 60 && GameObject.Find("Explosion(Clone)") == null; i++) s.Wait(Engine.FrameTime);
+        Assert.True(camera.cameraShake);
+        Assert.Null(GameObject.Find("Bomba1(Clone)"));
+        Assert.True(enemy.enemyHealt > 0);
+        s.Wait(2);
+        Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+        s.Wait(1);
+        Assert.Null(GameObject.Find("Explosion(Clone)"));
+    }
+
+    [Fact]
+    public void MagicFlakesPutEnemiesInReachToSleepForAWhile()
+    {
+        Level(5, slot: 20);
+        var enemy = EnemyAhead(5);
+        enemy.enemyAlive = true;
+        s.Do("tap Joystick3D/JumpNull/Jump");
+        s.Wait(0.3f);
+        Assert.False(enemy.enemyAlive);
+        Assert.True(enemy.enemyHealt > 0);
+        s.Wait(Game.gameSpecialStrenght * 0.6f * 0.8f);
+        Assert.True(enemy.enemyAlive);
+    }
+
+    [Fact]
+    public void EnemiesSpawnNearThePlayerAndTheirAttacksLowerItsHealth()
+    {
+        Level(5);
+        s.Wait(8);
+        var spawned = Ssc.enemyArray.Where(e => e.used && e.enemyTransform.position.y < 50).ToList();
+        Assert.NotEmpty(spawned);
+        Assert.All(spawned, e => Assert.InRange(Mathf.Abs(e.enemyTransform.position.x - Player.transform.position.x), 0, 25));
+        int health = Ssc.playerHealt;
+        s.Wait(12);
+        Assert.True(Ssc.playerHealt < health);
+        Assert.True(GameObject.Find("Joystick3D/HealtBar").transform.localScale.x < 1);
+    }
+
+    [Fact]
+    public void KilledEnemyCountsFliesApartAndDropsGoldAsAPickup()
+    {
+        Level(5);
+        var enemy = EnemyAhead(3);
+        enemy.enemyHealt = enemy.enemyMaxHealt;
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        Assert.True(enemy.enemyDead);
+        Assert.NotEmpty(Object.FindObjectsOfType(typeof(Krhotina)));
+        s.Wait(2);
+        Assert.Equal(1, Get<int>("enemiesKilled"));
+        Assert.StartsWith("1\t", Text("3DtextScoreRight(Clone)"));
+        Assert.False(enemy.gameObject.activeInHierarchy);
+        s.Wait(3);
+        Assert.NotEmpty(Object.FindObjectsOfType(typeof(PickupTrigger)));
+    }
+
+    [Fact]
+    public void EnemyLeftFarBehindIsRecycled()
+    {
+        Level(5);
+        var enemy = EnemyAhead(60);
+        (enemy.enemyAlive, enemy.enemyAclever) = (true, false);
+        s.Wait(1);
+        Assert.True(enemy.transform.position.x < Player.transform.position.x || !enemy.gameObject.activeInHierarchy);
+    }
+
+    [Fact]
+    public void WalkingIntoAPickupAddsWhatItCarries()
+    {
+        Level(5);
+        var pool = GameObject.Find("ParticlePool").GetComponent<ParticlePoolScript>();
+        Ssc.playerHealt = 400;
+        int lives = Game.gameLife;
+        foreach (int kind in new[] { 0, 3, 5, 7, 9 })
+        {
+            pool.GetPickup(kind, Player.transform.position);
+            s.Wait(0.1f);
+        }
+        Assert.Equal(510, Get<int>("gold"));
+        Assert.Equal(60, Get<int>("ammoNumber"));
+        Assert.Equal(4, Get<int>("specialAmmoNumber"));
+        Assert.Equal(500, Ssc.playerHealt);
+        Assert.Equal(lives + 1, Game.gameLife);
+        Assert.NotNull(GameObject.Find("LifeGained(Clone)"));
+    }
+
+    [Fact]
+    public void EagleFliesInOnceAndTappingItGivesItsReward()
+    {
+        Level(5);
+        for (int i = 0; i < 60 * 40 && GameObject.Find("EaglePrefab(Clone)") == null; i++) s.Wait(Engine.FrameTime);
+        var flying = GameObject.Find("EaglePrefab(Clone)").GetComponent<EagleScript>();
+        var cam = GameObject.Find("Main Camera").GetComponent<Camera>();
+        while (cam.WorldToScreenPoint(flying.transform.position).x < 200) s.Wait(Engine.FrameTime);
+        int[] before = { Get<int>("gold"), Get<int>("ammoNumber"), Get<int>("specialAmmoNumber"), Ssc.playerHealt, Game.gameLife };
+        Ssc.playerHealt -= 100;
+        before[3] -= 100;
+        s.Do("tap EaglePrefab(Clone)");
+        Assert.False(flying.useEagleJoystick);
+        int[] after = { Get<int>("gold"), Get<int>("ammoNumber"), Get<int>("specialAmmoNumber"), Ssc.playerHealt, Game.gameLife };
+        Assert.True(flying.selectedPickUp == 1 || !before.SequenceEqual(after));
+        s.Wait(30);
+        Assert.Empty(Object.FindObjectsOfType(typeof(EagleScript)));
+    }
+}
