@@ -683,8 +683,8 @@ public class WeaponShopControl : MonoBehaviour {
 					}
 				}
 				
-				// Same once-per-press polling as the weapon pads. This pad only plays its
-				// animation.
+				// Same once-per-press polling as the weapon pads. This pad opens the in-app
+				// panel.
 				if (!(Time.time <= cangetCashStatiscticsPadTime)){
 					bool i=false;
 					cangetCashStatiscticsPadTime=Time.time+.05f;
@@ -696,6 +696,7 @@ public class WeaponShopControl : MonoBehaviour {
 					}
 					if (i){
 						getCashStatiscticsPad.joystick.animation.Play("TitleScreenAnimacija1");
+						InAppShopLoad(true,false);
 					}
 				}
 			}
@@ -1387,6 +1388,7 @@ public class WeaponShopControl : MonoBehaviour {
 			}
 			if (i){
 					getCashPad.joystick.animation.Play("TitleScreenAnimacija1");
+					InAppShopLoad(false,false);
 			}
 		}
 	}
@@ -1590,7 +1592,7 @@ public class WeaponShopControl : MonoBehaviour {
 		weaponStrenghtTextMesh.text=""+weaponShopClass[weaponSelected].weaponStrenght+"\n";
 		int weaponID=0;
 		weaponID=weaponSelected;
-		if (i>3 && i<=7 || i>17 && i<=19 || weaponID>7 && weaponID<=11 || weaponID>19 && weaponID<=21){ //gun
+		if (weaponID>3 && weaponID<=7 || weaponID>17 && weaponID<=19 || weaponID>7 && weaponID<=11 || weaponID>19 && weaponID<=21){ //gun
 			weaponAmmoTextMesh.text=  ""+weaponShopClass[weaponSelected].weaponCurrentAmmo+"\n";
 			weaponMAXAmmoTextMesh.text=""+weaponShopClass[weaponSelected].weaponMaxAmmo+"\n";
 		}
