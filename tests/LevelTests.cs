@@ -296,4 +296,153 @@ public class LevelTests
         s.Wait(30);
         Assert.Empty(Object.FindObjectsOfType(typeof(EagleScript)));
     }
+
+    [Fact]
+    public void CourageTriggersShowTheBadgeForTheKillRatio()
+    {
+        Level(5);
+        var group = GameObject.Find("Courage/GUI COURAGE 2012").transform;
+        float y = group.position.y;
+        Set("totalNmbOfSpawnEnemies", 4);
+        Set("enemiesKilled", 1);
+        var trigger = GameObject.Find("Granice i Table/GranicaCourage").transform.position;
+        Player.transform.position = new Vector3(trigger.x - 0.5f, 1.5f, -7);
+        s.Wait(0.1f);
+        Assert.Equal(25, Ssc.courage);
+        Assert.Equal(y - 100, group.position.y, 3);
+        Assert.True(group.animation.IsPlaying("CourageAnim1"));
+        s.Wait(4.5f);
+        Assert.Equal(y, group.position.y, 3);
+    }
+
+    [Fact]
+    public void PauseStopsTimeUntilContinueAndMainMenuLeavesTheLevel()
+    {
+        Level(5);
+        s.Do("tap Joystick3D/ScorePodloga");
+        float t = Time.time;
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(0, GameObject.Find("3DPause").transform.position.x);
+        s.Wait(1);
+        Assert.Equal(t, Time.time);
+        s.Do("tap 3DPause/3DtextContinue");
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(100, GameObject.Find("3DPause").transform.position.x);
+        s.Wait(0.5f);
+        s.Do("tap Joystick3D/ScorePodloga");
+        s.Do("tap 3DPause/3DtextMainMenu");
+        s.Wait(3);
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal("Don't give Up", Text("3DtextLevel"));
+    }
+
+    // Walks the player into the level's end trigger.
+    void WalkToTheEnd()
+    {
+        var end = GameObject.Find("Granice i Table/GranicaPuta2").transform.position;
+        Player.transform.position = new Vector3(end.x - 3, 1.5f, -7);
+        s.Do("press Joystick3D/NulaJoysticka 1 0");
+        s.Wait(1);
+        s.Do("lift Joystick3D/NulaJoysticka");
+    }
+
+    [Fact]
+    public void EndTriggerFinishesTheLevelWithCourageAndCostsALifeWithout()
+    {
+        Level(5);
+        s.Wait(6);
+        Set("extraKrhotinaCourage", 60);
+        WalkToTheEnd();
+        s.Wait(0.5f);
+        Assert.Equal("Congratulations!", Text("3DtextLevel"));
+        s.Wait(2.5f);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(5, Game.gameFinishedLevel);
+        Assert.Equal(5, PlayerPrefs.GetInt("gameFinishedLevel"));
+        Assert.Equal(3, Game.gameLife);
+
+        Application.LoadLevel(7);
+        s.Wait(6.1f);
+        WalkToTheEnd();
+        s.Wait(0.5f);
+        Assert.Equal("lack of Courage", Text("3DtextLevel"));
+        s.Wait(3);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(2, Game.gameLife);
+        Assert.True(Game.gamePlayerDead);
+    }
+
+    [Fact]
+    public void DeathSlowsTimeThenCostsALifeOrEndsTheGame()
+    {
+        Level(5);
+        Ssc.YieldPlayerHealth(Ssc.playerHealt);
+        s.Wait(1);
+        Assert.True(Player.animation.IsPlaying("dead"));
+        Assert.Equal(0.5f, Time.timeScale);
+        s.Wait(6);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal("Try Harder", Text("3DtextLevel"));
+        Assert.Equal(2, Game.gameLife);
+
+        Game.gameLife = 1;
+        Game.gameScore = 900;
+        Application.LoadLevel(5);
+        s.Wait(0.5f);
+        Ssc.YieldPlayerHealth(Ssc.playerHealt);
+        s.Wait(7);
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal("Game Over", Text("3DtextLevel"));
+        Assert.Equal(0, Game.gameScore);
+        Assert.Equal(3, Game.gameLife);
+    }
+
+    [Fact]
+    public void TimeUpCostsALife()
+    {
+        Level(5);
+        Ssc.timerScript.pocetnoVrijeme = 2;
+        s.Wait(2.5f);
+        Assert.Equal("0:00", Text("3DtimerText"));
+        s.Wait(2);
+        Assert.Equal("Time's up", Text("3DtextLevel"));
+        s.Wait(3);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(2, Game.gameLife);
+    }
+
+    [Fact]
+    public void MiddleBossIsLoadedFromResourcesAndWaitsBeyondTheEnd()
+    {
+        Level(8);
+        var boss = GameObject.Find("EnemyAprefabMegaBOSS");
+        Assert.True(boss.GetComponent<EnemyScript>().isMiddleBoss);
+        Assert.True(boss.transform.position.x > Ssc.maxInstantiateDist + 15);
+        Assert.True(GameObject.Find("Granice i Table/GranicaPuta2").collider.isTrigger);
+    }
+
+    [Fact]
+    public void MegaBossBarFallsAndItsDeathEndsTheGameOnLevel82()
+    {
+        Level(82);
+        var boss = GameObject.Find("EnemyCprefabMegaBOSS").GetComponent<EnemyScriptC>();
+        var bar = GameObject.Find("EnemyCprefabMegaBOSS/HealtBarGrupa/HealthBarMegaBoss").transform;
+        Assert.False(GameObject.Find("Granice i Table/GranicaPuta2").collider.isTrigger);
+        s.Wait(6);
+        Set("extraKrhotinaCourage", 60);
+        var p = Player.transform.position;
+        boss.transform.position = new Vector3(p.x + 3, 1.57f, p.z);
+        boss.enemyCAlive = false;
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        s.Wait(1);
+        Assert.True(bar.localScale.x < 1);
+        boss.enemyHealt = boss.enemyMaxHealt;
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        s.Wait(4);
+        Assert.Equal("The end", Text("3DtextLevel"));
+        s.Wait(3);
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal("Thank You", Text("3DtextLevel"));
+        Assert.Equal(82, Game.gameFinishedLevel);
+    }
 }
