@@ -245,9 +245,11 @@ namespace UnityEngine
 
         public static void Pause(bool paused) => SendEverywhere("OnApplicationPause", paused);
 
+        // As the app closes, every object is destroyed after OnApplicationQuit.
         public static void Quit()
         {
             SendEverywhere("OnApplicationQuit");
+            foreach (var g in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
             PlayerPrefs.Save();
         }
 
