@@ -12,7 +12,7 @@ public class LevelTests
     readonly List<string> lines = new List<string>();
     Session s;
 
-    void Level(int level, int width = 1280, int height = 800, bool landscapeDevice = false, int slot = -1)
+    void Level(int level, int width = 1280, int height = 800, bool landscapeDevice = false, int slot = -1, int character = 0)
     {
         string prefs = Path.GetTempFileName();
         File.Delete(prefs);
@@ -20,6 +20,7 @@ public class LevelTests
         Random.seed = level;
         s.Wait(0.1f);
         if (slot >= 0) Equip(slot);
+        Game.gameCharacter = character;
         Application.LoadLevel(level);
         s.Wait(0.1f);
     }
@@ -76,7 +77,9 @@ public class LevelTests
     [Fact]
     public void LevelThreeCutSceneHoldsControlsAndCameraWhileTheStripRuns()
     {
-        Level(3);
+        Level(3, character: 1);
+        Assert.Equal(GameObject.Find("Hajducica").GetComponent<Hajducica>().introTex[0],
+            GameObject.Find("UvodnaScena/GlavniCharacterHajducica/GlavniCharacter2012.2").renderer.material.mainTexture);
         var camera = GameObject.Find("Main Camera").GetComponent<CameraDump>();
         Assert.True(Player.animation.IsPlaying("GlavniUvodAnim1"));
         s.Wait(5);
@@ -108,9 +111,12 @@ public class LevelTests
     {
         Level(5);
         float x = Player.transform.position.x, z = Player.transform.position.z;
+        var distance = GameObject.Find("Joystick3D/DistancaBar").transform;
+        float bar = distance.localScale.x;
         s.Do("press Joystick3D/NulaJoysticka 1 0");
-        s.Wait(1);
-        Assert.InRange(Player.transform.position.x - x, 4.5f, 6);
+        s.Wait(2);
+        Assert.InRange(Player.transform.position.x - x, 9.5f, 11);
+        Assert.True(distance.localScale.x > bar);
         Assert.Equal(1, Player.transform.localScale.x);
         Assert.True(Player.animation.IsPlaying("walkEdit"));
         s.Do("lift Joystick3D/NulaJoysticka");
@@ -140,6 +146,15 @@ public class LevelTests
         s.Do("tap Joystick3D/ShootNull/Shoot");
         Assert.Equal(0, Get<int>("ammoNumber"));
         Assert.Equal(hit, enemy.enemyHealt);
+    }
+
+    [Fact]
+    public void MachineGunFiresWhileHeld()
+    {
+        Level(5, slot: 5);
+        s.Do("press Joystick3D/ShootNull/Shoot");
+        s.Wait(1);
+        Assert.True(Get<int>("ammoNumber") < 45);
     }
 
     [Fact]
@@ -182,6 +197,20 @@ public class LevelTests
         float x = enemy.transform.position.x;
         s.Wait(0.2f);
         Assert.True(enemy.transform.position.x > x);
+    }
+
+    [Fact]
+    public void FartHitsEveryEnemyInItsArea()
+    {
+        Level(5, slot: 16);
+        var near = EnemyAhead(-2);
+        var far = Ssc.enemyArray.Last(e => e.enemyScript && e.enemyScript != near).enemyScript;
+        far.enabled = true;
+        far.transform.position = near.transform.position + new Vector3(-1.5f, 0, 1);
+        s.Do("tap Joystick3D/ActionNull/Action");
+        Assert.NotNull(GameObject.Find("FartSmoke(Clone)"));
+        Assert.True(near.enemyHealt > 0 && near.meleeAtack);
+        Assert.True(far.enemyHealt > 0);
     }
 
     [Fact]
