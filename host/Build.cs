@@ -81,4 +81,40 @@ public static class Build
     }
 
     public static T Asset<T>(T original) where T : Object => Engine.MakeAsset(original);
+
+    // The courage badges: five ranks and their reserve twins, and the anchors they move to.
+    public static GameObject Courage(float x, float y, float z)
+    {
+        var courage = Obj("Courage", null, x, y, z);
+        var group = Obj("GUI COURAGE 2012", courage);
+        group.Clips("CourageAnim1");
+        foreach (var name in new[] { "Courage1", "Courage1.1", "Courage1.2", "Courage1.3", "Courage1.4",
+                                      "Reserve1", "Reserve1.1", "Reserve1.2", "Reserve1.3", "Reserve1.4" })
+            Obj(name, group).Look();
+        Obj("CouragePozicija", courage);
+        Obj("ReservePozicija", courage, 0, -1);
+        var script = courage.Add<CourageScript>();
+        script.courageGui = new Transform[5];
+        script.courageGuiMulti = new Transform[5];
+        return courage;
+    }
+
+    // The fade prefab that closes a scene, and the texts it writes on, off screen above.
+    public static Transform Fade()
+    {
+        var fade = Asset(Obj("FadeLevelPrefab"));
+        fade.Look();
+        fade.Add<FadeInFadeOut>();
+        return fade.transform;
+    }
+
+    public static void FadeTexts(float z)
+    {
+        foreach (var name in new[] { "3DtextLevel", "3DtextLoading" })
+        {
+            var t = Obj(name, null, 0, 20, z);
+            t.Text();
+            t.Clips("TextAnimacija2", "TextAnimacija3");
+        }
+    }
 }

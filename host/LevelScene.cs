@@ -24,7 +24,7 @@ public static class LevelScene
         gui.gameObject.Add<AudioSource>();
 
         Hud();
-        var courage = Courage();
+        Courage(9, 5, 110);
         var filmStrip = Obj("3DFilmStrip", null, 0, 8.5f, 111);
         filmStrip.Look();
         filmStrip.Clips("3DFilmStripAnim:4", "3DFilmStripAnim UvodnaCutScena:9", "3DFilmStripAnim2:2");
@@ -38,7 +38,7 @@ public static class LevelScene
         timer.pocetnoVrijeme = 95;
         timer.ticTac = Sound("tic tac");
         Obj("3DtextScore", null, -6, 8.5f, 110).Text();
-        FadeTexts();
+        FadeTexts(115);
         Pause();
 
         var pool = ParticlePool();
@@ -91,42 +91,6 @@ public static class LevelScene
         Obj("Shoot", Obj("ShootNull", hud, 12, -6.5f)).Pad(2);
         Obj("Jump", Obj("JumpNull", hud, 8.5f, -7)).Pad(2);
         Obj("Action", Obj("ActionNull", hud, 12.5f, -2.5f)).Pad(2);
-    }
-
-    // The courage badges: five ranks and their reserve twins, with the anchors they move to.
-    public static GameObject Courage()
-    {
-        var courage = Obj("Courage", null, 9, 5, 110);
-        var group = Obj("GUI COURAGE 2012", courage);
-        group.Clips("CourageAnim1");
-        foreach (var name in new[] { "Courage1", "Courage1.1", "Courage1.2", "Courage1.3", "Courage1.4",
-                                      "Reserve1", "Reserve1.1", "Reserve1.2", "Reserve1.3", "Reserve1.4" })
-            Obj(name, group).Look();
-        Obj("CouragePozicija", courage);
-        Obj("ReservePozicija", courage, 0, -1);
-        var script = courage.Add<CourageScript>();
-        script.courageGui = new Transform[5];
-        script.courageGuiMulti = new Transform[5];
-        return courage;
-    }
-
-    // The texts the fade prefab writes on.
-    static void FadeTexts()
-    {
-        foreach (var name in new[] { "3DtextLevel", "3DtextLoading" })
-        {
-            var t = Obj(name, null, 0, 20, 115);
-            t.Text();
-            t.Clips("TextAnimacija2", "TextAnimacija3");
-        }
-    }
-
-    public static Transform Fade()
-    {
-        var fade = Asset(Obj("FadeLevelPrefab"));
-        fade.Look();
-        fade.Add<FadeInFadeOut>();
-        return fade.transform;
     }
 
     // The pause menu waits off screen at x = 100.

@@ -13,19 +13,7 @@ public static class ShopScene
         cam.gameObject.Add<AudioSource>();
 
         // The shop's Awake shows the courage badge and the health bar, so these wake first.
-        var courage = Obj("Courage", null, 8, -2);
-        var badges = Obj("GUI COURAGE 2012", courage);
-        badges.Clips("CourageAnim1");
-        foreach (var n in new[] { "1", "1.1", "1.2", "1.3", "1.4" })
-        {
-            Obj("Courage" + n, badges, -1, 100);
-            Obj("Reserve" + n, badges, 1, 100);
-        }
-        Obj("CouragePozicija", courage);
-        Obj("ReservePozicija", courage, 0, -1);
-        var courageScript = courage.Add<CourageScript>();
-        courageScript.courageGui = new Transform[5];
-        courageScript.courageGuiMulti = new Transform[5];
+        Courage(8, -2, 0);
         var bar = Obj("HealtBar", Obj("Joystick3D", null, 0, -9));
         Obj("healBarOver", bar);
         bar.Add<HealthBar>();
@@ -99,12 +87,8 @@ public static class ShopScene
         Clickable("InApp BUTTONS30000", inApp, 54, -3);
         Clickable("Back BUTTON", inApp, 54, 3).Clips("TitleScreenAnimacija1");
 
-        var fade = Asset(Obj("FadeLevelPrefab"));
-        fade.Look();
-        fade.Add<FadeInFadeOut>();
-        w.fadePrefab = fade.transform;
-        Obj("3DtextLevel", null, 0, 20).Text().gameObject.Clips("TextAnimacija3", "TextAnimacija2");
-        Obj("3DtextLoading", null, 0, 20).Text().gameObject.Clips("TextAnimacija3", "TextAnimacija2");
+        w.fadePrefab = Fade();
+        FadeTexts(0);
 
         w.optButtonsClip = Sound("opt buttons");
         w.mainButtonsClip = Sound("main buttons");

@@ -11,7 +11,8 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float FrameTime = 1f / 60;
+        // A frame lasts 1/60 s, or as long as the game's target frame rate asks.
+        public static float FrameTime => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
         public static Action<string> output = Console.WriteLine;
         // Every exception a script throws, and every error the engine reports, counts here.
         public static int exceptionCount;
