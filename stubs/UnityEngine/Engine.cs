@@ -244,7 +244,12 @@ namespace UnityEngine
             if (pendingLevel >= 0) LoadLevel(pendingLevel);
         }
 
-        public static void Pause(bool paused) => SendEverywhere("OnApplicationPause", paused);
+        // As on a phone, the saved prefs are written when the app goes to the background.
+        public static void Pause(bool paused)
+        {
+            SendEverywhere("OnApplicationPause", paused);
+            if (paused) PlayerPrefs.Save();
+        }
 
         // As the app closes, every object is destroyed after OnApplicationQuit.
         public static void Quit()
