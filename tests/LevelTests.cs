@@ -128,6 +128,9 @@ public class LevelTests
         Assert.Equal(-1, Player.transform.localScale.x);
         Assert.True(Player.transform.position.z < z - 1);
         Assert.Equal(1.5f, Player.transform.position.y, 1);
+        Player.transform.position = new Vector3(60, 1.5f, z);
+        s.Wait(2);
+        Assert.Equal(58, GameObject.Find("Main Camera").transform.position.x, 0);
     }
 
     [Fact]
