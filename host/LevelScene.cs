@@ -42,7 +42,7 @@ public static class LevelScene
         Pause();
 
         var pool = ParticlePool();
-        var world = Borders();
+        Borders();
         var enemies = new System.Collections.Generic.List<GameObject>();
         for (int i = 0; i < 5; i++) enemies.Add(EnemyA($"EnemyA{i}", 40 + 12 * i, false, false));
         for (int i = 0; i < 4; i++) enemies.Add(EnemyB($"EnemyB{i}", 50 + 12 * i, false, false));
@@ -148,7 +148,7 @@ public static class LevelScene
 
     // The level's borders: the courage triggers, the checkpoint and the end trigger, as placed
     // for the last stages; StageSetup moves them further out on earlier levels.
-    static GameObject Borders()
+    static void Borders()
     {
         var borders = Obj("Granice i Table");
         var courage = Obj("GranicaCourage", borders, 20, 5, -7);
@@ -164,16 +164,15 @@ public static class LevelScene
         var end = Obj("GranicaPuta2", borders, 60, 5, -7);
         end.Box(1, 20, 40, trigger: true);
         end.Add<NextLevelTriger>();
-        return borders;
     }
 
-    static GameObject Hit(GameObject parent)
+    // Hit sparks shown at a point beside the one who is hit.
+    static void Hit(string name, GameObject parent, float x)
     {
-        var hit = Obj("hitEffect", parent);
+        var hit = Obj(name, parent);
         hit.Look();
         hit.Clips("hitEffect:0.5");
-        hit.Add<HitEffectPlayer>().hitPozicija = Obj("hitPozicija", parent, 0.5f, 1).transform;
-        return hit;
+        hit.Add<HitEffectPlayer>().hitPozicija = Obj("hitPozicija", parent, x, 1).transform;
     }
 
     // An enemy standing on the ground; SideScrollControl2D parks it out of view until it spawns.
@@ -186,7 +185,7 @@ public static class LevelScene
         g.Clips(clips);
         g.Add<AudioSource>();
         Obj(body, g).Look();
-        Hit(g);
+        Hit("hitEffect", g, 0.5f);
         return g;
     }
 
@@ -314,10 +313,7 @@ public static class LevelScene
         Obj("blobShadow", p, 0, -1.5f).Look();
         Obj("body", p, 0, 0.5f);
         Obj("glava", p, 0, 1.3f);
-        var hit = Obj("hitGlavniEffect", p);
-        hit.Look();
-        hit.Clips("hitEffect:0.5");
-        hit.Add<HitEffectPlayer>().hitPozicija = Obj("hitPozicija", p, 0, 1).transform;
+        Hit("hitGlavniEffect", p, 0);
         var hand = Obj("lijevaruka.3", Obj("lijevaruka.2", Obj("lijevaruka.1", Obj("lijevaruka", p, 0.5f, 0.5f))));
         Obj("GlavniPucanjePozicija2", hand, 1, 0);
         var right = Obj("desnaruka.1", Obj("desnaruka", p, 0.5f, 0.5f));
