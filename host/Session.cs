@@ -146,7 +146,7 @@ public class Session
             case "wait": Wait(Num(words, 1)); break;
             case "tap":
                 Press(rest, 0, 0);
-                Wait(0.2f);
+                Wait(0.1f);
                 Lift(rest);
                 break;
             case "press":

@@ -1,6 +1,6 @@
 // Scene 1, the title: main menu, options, how to play, the warning menu and the character and
-// stage selectors. In Unity the panels slide in by animation; our clips move nothing, so every
-// pad has its own spot in the GUICamera's view and the game's state flags decide which answers.
+// stage selectors. Each panel waits off screen until its "TitleScreen1Options" clip brings it in;
+// every pad has its own spot in the GUICamera's view.
 using UnityEngine;
 using static Build;
 
@@ -12,6 +12,17 @@ public static class TitleScene
         var g = Obj(name, parent, x, y);
         g.Clips(clips);
         return g.Pad();
+    }
+
+    // A panel held off screen (x = -36, where ListNext parks How to play): "TitleScreen1Options"
+    // brings it to x, "TitleScreen2Options" takes it back.
+    static GameObject Panel(string name, float x = 0, bool goesBack = true)
+    {
+        var g = Obj(name, null, -36);
+        var a = g.Add<Animation>();
+        a.AddClip(new AnimationClip("TitleScreen1Options", 1) { endPosition = new Vector3(x, 0, 0) }, "TitleScreen1Options");
+        if (goesBack) a.AddClip(new AnimationClip("TitleScreen2Options", 1) { endPosition = g.transform.localPosition }, "TitleScreen2Options");
+        return g;
     }
 
     public static void Build()
@@ -39,18 +50,15 @@ public static class TitleScene
         Obj("3DtextBestScore", best).Text();
 
         // Options, warning and how-to-play panels (column x = -9).
-        var options = Obj("3DOptions");
-        options.Clips("TitleScreen1Options", "TitleScreen2Options");
+        var options = Panel("3DOptions");
         foreach (var (name, i) in new[] { ("3DtextMusic", 0), ("3DtextSound", 1), ("3DtextDifficulty", 2) })
             Button(name, options, -9, 8 - 2 * i, "TitleScreenButton").gameObject.Text();
         var back = Button("3DtextBack", options, -9, 2, "TitleScreenButton");
-        var warning = Obj("3DWarning");
-        warning.Clips("TitleScreen1Options", "TitleScreen2Options");
+        var warning = Panel("3DWarning");
         Button("3DtextMainMenu", warning, -9, -2, "TitleScreenButton");
         Button("3DtextContinue", warning, -9, -4, "TitleScreenButton");
         // ListNext puts the panel at x = -36 (off screen) and the pad at local x = 0 when it closes.
-        var howTo = Obj("HowToPlay", null, -9, 0);
-        howTo.Clips("TitleScreen1Options");
+        var howTo = Panel("HowToPlay", -9, false);
         Button("3DtextTouchToContinue", howTo, 0, -8);
         var photos = new Transform[4];
         float[] depth = { 0.3949966f, 0, -0.6050034f, -1 };
@@ -80,8 +88,7 @@ public static class TitleScene
         control.touchMenuPhoto = photos;
 
         // Character selector (column x = -6): each pad is its own knob with the idle and walk clips.
-        var characters = Obj("CharacterSelectorNull");
-        characters.Clips("TitleScreen1Options", "TitleScreen2Options");
+        var characters = Panel("CharacterSelectorNull");
         characters.Add<AudioSource>();
         var chooser = characters.Add<CharacterSelector>();
         chooser.characterAudioClip = Sound("character");
@@ -90,8 +97,7 @@ public static class TitleScene
             chooser.characterClass[j] = new CharacterClass { characterPad = Button("Character" + j, characters, -6, 8 - 3 * j, "idleEdit", "walkEdit") };
 
         // Stage selector: 20 pads in rows of five from (-3, 8), each with a blank label.
-        var stages = Obj("StageSelectorNull");
-        stages.Clips("TitleScreen1Options");
+        var stages = Panel("StageSelectorNull", 0, false);
         stages.Add<AudioSource>();
         var selector = stages.Add<StageSelector>();
         selector.stageLockedTeksture = Tex("stageLocked");

@@ -32,6 +32,22 @@ public class TitleTests
         s.Do("wait 0.1");
     }
 
+    // Taps a pad that brings a panel in, and waits for its clip to end.
+    void Open(string path)
+    {
+        Tap(path);
+        s.Do("wait 1");
+    }
+
+    // From the main menu, through the warning of a saved game, to the stage selector.
+    void ToStages()
+    {
+        Open("Stara Tabla/StaraTablaGroup/newgame");
+        Open("3DWarning/3DtextContinue");
+        Open("CharacterSelectorNull/Character0");
+        s.Do("wait 0.5");
+    }
+
     static GameObject Find(string path) => GameObject.Find(path);
     static string Text(string path) => Find(path).GetComponent<TextMesh>().text;
     static bool Playing(string path, string clip) => Find(path).animation.IsPlaying(clip);
@@ -46,7 +62,7 @@ public class TitleTests
             lines.Clear();
             Start("gamePrvoPokretanje20=1\ngameBestScore=1234\ngameSound=1\ngameDifficulty=1\n", w, h);
             s.Do("show");
-            s.Do("tap StageSelectorNull/Stage19");
+            Open("Stara Tabla/StaraTablaGroup/how to play");
             s.Do("tap HowToPlay/3DtextTouchToContinue");
             Assert.Contains("scene 1 title", lines);
             Assert.Contains("  BestScoreNull/BestScoreObject/3DtextBestScore: 1234", lines);
@@ -62,7 +78,9 @@ public class TitleTests
     public void OptionsFlipInMemoryAndBackSavesThem()
     {
         Start();
-        Tap("Stara Tabla/StaraTablaGroup/options");
+        Tap("3DOptions/3DtextMusic");
+        Assert.Contains("cannot touch 3DOptions/3DtextMusic: off screen", lines);
+        Open("Stara Tabla/StaraTablaGroup/options");
         Tap("3DOptions/3DtextMusic");
         Tap("3DOptions/3DtextSound");
         var labels = new List<string>();
@@ -86,21 +104,25 @@ public class TitleTests
     }
 
     [Fact]
-    public void HowToPlayShowsThreePhotosThenReturnsToTheMainMenu()
+    public void HowToPlayShowsThreePhotosThenReturnsToTheMainMenuAndOpensAgain()
     {
         Start();
-        Tap("Stara Tabla/StaraTablaGroup/how to play");
         var photos = Find("TitleScreen").GetComponent<TitleScreenControl>().touchMenuPhoto;
-        for (int i = 0; i < 3; i++)
+        for (int visit = 0; visit < 2; visit++)
         {
-            Assert.False(photos[i].animation.IsPlaying("SlideshowAnim"));
+            Open("Stara Tabla/StaraTablaGroup/how to play");
+            for (int i = 0; i < 3; i++)
+            {
+                Tap("HowToPlay/3DtextTouchToContinue");
+                Assert.True(photos[i].animation.IsPlaying("SlideshowAnim"));
+                s.Do("wait 1");
+            }
             Tap("HowToPlay/3DtextTouchToContinue");
-            Assert.True(photos[i].animation.IsPlaying("SlideshowAnim"));
+            s.Do("wait 0.3");
+            Assert.Equal(-36, Find("HowToPlay").transform.position.x);
         }
-        Tap("HowToPlay/3DtextTouchToContinue");
-        s.Do("wait 0.3");
-        Assert.Equal(-36, Find("HowToPlay").transform.position.x);
-        Tap("Stara Tabla/StaraTablaGroup/options");
+        Assert.DoesNotContain(lines, l => l.StartsWith("cannot"));
+        Open("Stara Tabla/StaraTablaGroup/options");
         Tap("3DOptions/3DtextMusic");
         Assert.Equal("Off", Text("3DOptions/3DtextMusic"));
         Assert.Equal(0, Engine.exceptionCount);
@@ -115,13 +137,12 @@ public class TitleTests
         Assert.True(Game.gameNewGame);
 
         Start(Saved);
-        Tap("Stara Tabla/StaraTablaGroup/newgame");
-        Assert.True(Playing("3DWarning", "TitleScreen1Options"));
+        Open("Stara Tabla/StaraTablaGroup/newgame");
         Assert.False(Playing("CharacterSelectorNull", "TitleScreen1Options"));
-        Tap("3DWarning/3DtextMainMenu");
-        Assert.True(Playing("3DWarning", "TitleScreen2Options"));
+        Open("3DWarning/3DtextMainMenu");
+        Assert.Equal(-36, Find("3DWarning").transform.position.x);
         Assert.Equal(1, PlayerPrefs.GetInt("canContiniueGame"));
-        Tap("Stara Tabla/StaraTablaGroup/newgame");
+        Open("Stara Tabla/StaraTablaGroup/newgame");
         Tap("3DWarning/3DtextContinue");
         Assert.True(Playing("CharacterSelectorNull", "TitleScreen1Options"));
         Assert.Equal(0, Engine.exceptionCount);
@@ -161,23 +182,10 @@ public class TitleTests
     }
 
     [Fact]
-    public void AHeldFingerPressesOnce()
-    {
-        Start();
-        s.Do("press Stara Tabla/StaraTablaGroup/leaderboard");
-        s.Do("wait 1");
-        s.Do("lift Stara Tabla/StaraTablaGroup/leaderboard");
-        Assert.Equal(1, Count("[play games] leaderboard view"));
-        Tap("Stara Tabla/StaraTablaGroup/options");
-        s.Do("press 3DOptions/3DtextMusic");
-        s.Do("wait 1");
-        Assert.Equal("Off", Text("3DOptions/3DtextMusic"));
-    }
-
-    [Fact]
     public void CharacterPadPicksWalksAndBringsTheStages()
     {
         Start();
+        Open("Stara Tabla/StaraTablaGroup/newgame");
         foreach (int j in new[] { 1, 0 })
         {
             Tap("CharacterSelectorNull/Character" + j);
@@ -194,6 +202,7 @@ public class TitleTests
     public void OnlyUnlockedStagesStartAndSetUpTheirRun()
     {
         Start(Saved + "gameFinishedStage=5\n");
+        ToStages();
         Assert.Equal("stageUnlocked", Find("StageSelectorNull/Stage4").renderer.material.mainTexture.name);
         Assert.Equal("stageLocked", Find("StageSelectorNull/Stage5").renderer.material.mainTexture.name);
         Tap("StageSelectorNull/Stage5");

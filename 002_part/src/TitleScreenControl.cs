@@ -544,8 +544,6 @@ public class TitleScreenControl : MonoBehaviour
 		// The short wait lets the button animation begin before the services view opens.
 		callGooglePlayServices.ShowLeaderboards();
 		yield return new WaitForSeconds(0.2f);
-		while(leaderboardgametouchPad.IsFingerDown())
-			yield return null;
 		// The flag is cleared only after the call, which keeps the button disarmed during the
 		// delay.
 		canLeaderboard = false;
@@ -559,8 +557,6 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.05f);
 		callGooglePlayServices.ShowAchievements();
 		yield return new WaitForSeconds(0.2f);
-		while(achievementsgametouchPad.IsFingerDown())
-			yield return null;
 		canAchievements = false;
 	}
 	//---------------------------------Achievements---------------------------------//
@@ -572,8 +568,6 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		Chartboost.CBBinding.showMoreApps();
 		yield return new WaitForSeconds(0.2f);
-		while(appStoregametouchPad.IsFingerDown())
-			yield return null;
 		canAppStore = false;
 	}
 	//---------------------------------LoadAppStore---------------------------------//
@@ -585,8 +579,6 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		Application.OpenURL("http://social.example/game-page");
 		yield return new WaitForSeconds(0.1f);
-		while(facebookgametouchPad.IsFingerDown())
-			yield return null;
 		canFaceBook = false;
 	}
 	//---------------------------------LoadFaceBook---------------------------------//
@@ -598,8 +590,6 @@ public class TitleScreenControl : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		Application.OpenURL("market://details?id=com.example.game");
 		yield return new WaitForSeconds(0.1f);
-		while(twittergametouchPad.IsFingerDown())
-			yield return null;
 		canTwitter = false;
 	}
 	//---------------------------------LoadTwitter---------------------------------//

@@ -1,5 +1,6 @@
 // Stands in for the Unity engine (UnityEngine): cameras, renderers, materials, text meshes,
-// animation and audio. Nothing is drawn or heard; clips only keep time.
+// animation and audio. Nothing is drawn or heard; clips keep time, and a clip that carries an end
+// position puts its object there when it ends.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -96,6 +97,8 @@ namespace UnityEngine
     {
         public float length { get; }
         public WrapMode wrapMode { get; set; }
+        // The local position the clip leaves its object at, set by the host's builders; null moves nothing.
+        public Vector3? endPosition;
         public AnimationClip(string name, float length) { this.name = name; this.length = length; }
     }
 
@@ -156,7 +159,11 @@ namespace UnityEngine
             {
                 s.time += dt * s.speed;
                 var w = s.wrapMode;
-                if ((w == WrapMode.Default || w == WrapMode.Once) && (s.time >= s.length || s.time < 0)) Halt(s);
+                if ((w == WrapMode.Default || w == WrapMode.Once) && (s.time >= s.length || s.time < 0))
+                {
+                    if (s.time >= s.length && s.clip.endPosition is Vector3 end) transform.localPosition = end;
+                    Halt(s);
+                }
             }
         }
 
