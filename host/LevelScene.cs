@@ -1,8 +1,9 @@
 // Scenes 3..82, the levels, from one builder that takes the build index: the world (ground,
 // borders and triggers), the cameras, the HUD and its pads, the player with its weapons' anchor
 // points, the enemy pool of A, B and C enemies, the particle pools, the bosses and the prefabs
-// the scripts instantiate. The GUI camera looks +z from z = 100 at the HUD (z = 110); the world
-// lies around z = -7, seen by the main camera from z = 294.
+// the scripts instantiate. A level runs toward -x from the player's start near x = 0. Both cameras
+// look along -z, so the screen's right is -x: the GUI camera from z = 140 at the HUD (z = 110),
+// the main camera from z = 294 at the world around z = -7.
 using UnityEngine;
 using static Build;
 
@@ -13,23 +14,23 @@ public static class LevelScene
         int stage = 0;
         for (int i = 0; i < 20 && level > 4 * i + 2; i++) stage = i + 1;
 
-        var ground = Obj("Ground", null, 150, -0.5f, -7);
+        var ground = Obj("Ground", null, -150, -0.5f, -7);
         ground.Box(700, 1, 60);
 
         var main = Cam("Main Camera", null, false, 2, new Vector3(-2, 97, 294), new Vector3(17.55f, 180, 0));
         main.gameObject.tag = "MainCamera";
         Cam("BackGround Camera", main.gameObject, false, 2, new Vector3(-2, 97, 294), new Vector3(17.55f, 180, 0));
         main.gameObject.Add<CameraDump>().cameraVisa = true;
-        var gui = Cam("GUICamera", null, true, 10, new Vector3(0, 0, 100), Vector3.zero);
+        var gui = Cam("GUICamera", null, true, 10, new Vector3(0, 0, 140), new Vector3(0, 180, 0));
         gui.gameObject.Add<AudioSource>();
 
         Hud();
-        Courage(9, 5, 110);
+        Courage(-9, 5, 110);
         var filmStrip = Obj("3DFilmStrip", null, 0, 8.5f, 111);
         filmStrip.Look();
         filmStrip.Clips("3DFilmStripAnim:4", "3DFilmStripAnim UvodnaCutScena:9", "3DFilmStripAnim2:2");
         filmStrip.Add<FilmStripScript>();
-        var timerText = Obj("3DtimerText", null, 0, 8.5f, 110);
+        var timerText = Obj("3DtimerText", null, -1.5f, 8.5f, 110);
         timerText.Text();
         timerText.Clips("TextAnimacija");
         timerText.Add<AudioSource>();
@@ -37,16 +38,16 @@ public static class LevelScene
         timer.teksTimer = timerText;
         timer.pocetnoVrijeme = 95;
         timer.ticTac = Sound("tic tac");
-        Obj("3DtextScore", null, -6, 8.5f, 110).Text();
+        Obj("3DtextScore", null, 6, 8.5f, 110).Text();
         FadeTexts(115);
         Pause();
 
         var pool = ParticlePool();
         Borders();
         var enemies = new System.Collections.Generic.List<GameObject>();
-        for (int i = 0; i < 5; i++) enemies.Add(EnemyA($"EnemyA{i}", 40 + 12 * i, false, false));
-        for (int i = 0; i < 4; i++) enemies.Add(EnemyB($"EnemyB{i}", 50 + 12 * i, false, false));
-        for (int i = 0; i < 4; i++) enemies.Add(EnemyC($"EnemyC{i}", 60 + 12 * i, false, false));
+        for (int i = 0; i < 5; i++) enemies.Add(EnemyA($"EnemyA{i}", -40 - 12 * i, false, false));
+        for (int i = 0; i < 4; i++) enemies.Add(EnemyB($"EnemyB{i}", -50 - 12 * i, false, false));
+        for (int i = 0; i < 4; i++) enemies.Add(EnemyC($"EnemyC{i}", -60 - 12 * i, false, false));
         enemies[0].GetComponent<EnemyScript>().cuvarLedja = true;
         // The last level of a stage keeps its mega boss in the scene; its death ends the level.
         if (level == 4 * stage + 2)
@@ -72,25 +73,26 @@ public static class LevelScene
         Player(level, enemies.Count + 3, pool);
     }
 
-    // The HUD under "Joystick3D": bars, plates and the four pads.
+    // The HUD under "Joystick3D": bars, plates and the four pads; the screen's left is +x.
     static void Hud()
     {
         var hud = Obj("Joystick3D", null, 0, 0, 110);
-        var distance = Obj("DistancaBar", hud, 4, 8.5f);
+        var distance = Obj("DistancaBar", hud, -4, 8.5f);
         distance.Look();
         distance.Add<DistanceBar>();
-        Obj("healtPodloga", hud, -8, 8.5f).Look();
-        var health = Obj("HealtBar", hud, -8, 8.5f);
+        Obj("healtPodloga", hud, 8, 8.5f).Look();
+        var health = Obj("HealtBar", hud, 8, 8.5f);
         health.Look();
         Obj("healBarOver", health).Look();
         health.Add<HealthBar>();
-        foreach (var name in new[] { "levelLocked", "reserve", "reserveOver", "background" })
-            Obj(name, hud, 0, -9).Look();
+        foreach (var name in new[] { "levelLocked", "reserve", "reserveOver" })
+            Obj(name, hud, -4, 7.5f).Look();
+        Obj("background", hud, 11.5f, -6.5f).Look();
         Obj("ScorePodloga", hud, -12.5f, 8).Pad();
-        Obj("NulaJoysticka", hud, -11.5f, -6.5f).Pad(3, button: false);
-        Obj("Shoot", Obj("ShootNull", hud, 12, -6.5f)).Pad(2);
-        Obj("Jump", Obj("JumpNull", hud, 8.5f, -7)).Pad(2);
-        Obj("Action", Obj("ActionNull", hud, 12.5f, -2.5f)).Pad(2);
+        Obj("NulaJoysticka", hud, 11.5f, -6.5f).Pad(3, button: false);
+        Obj("Shoot", Obj("ShootNull", hud, -12, -6.5f)).Pad(2);
+        Obj("Jump", Obj("JumpNull", hud, -8.5f, -7)).Pad(2);
+        Obj("Action", Obj("ActionNull", hud, -11, -2.5f)).Pad(2);
     }
 
     // The pause menu waits off screen at x = 100.
@@ -147,21 +149,22 @@ public static class LevelScene
     }
 
     // The level's borders: the courage triggers, the checkpoint and the end trigger, as placed
-    // for the last stages; StageSetup moves them further out on earlier levels.
+    // for the last stages; StageSetup moves them back toward the start on earlier levels (the
+    // checkpoint stays halfway), so those levels end between x = -200 and -350.
     static void Borders()
     {
         var borders = Obj("Granice i Table");
-        var courage = Obj("GranicaCourage", borders, 20, 5, -7);
+        var courage = Obj("GranicaCourage", borders, -140, 5, -7);
         courage.Box(1, 20, 40, trigger: true);
         courage.Add<CourageTriger>();
-        var checkpoint = Obj("TablaCheckPoint", borders, 30, 5, -7);
+        var checkpoint = Obj("TablaCheckPoint", borders, -200, 5, -7);
         checkpoint.Box(1, 20, 40, trigger: true);
         checkpoint.Add<CourageTriger>().checkPointTime = true;
-        var last = Obj("GranicaCourageZadnja", borders, 50, 5, -7);
+        var last = Obj("GranicaCourageZadnja", borders, -390, 5, -7);
         last.Box(1, 20, 40, trigger: true);
         last.Add<CourageTriger>();
-        Obj("TablaEnd", borders, 58, 2, -1).Look();
-        var end = Obj("GranicaPuta2", borders, 60, 5, -7);
+        Obj("TablaEnd", borders, -398, 2, -1).Look();
+        var end = Obj("GranicaPuta2", borders, -400, 5, -7);
         end.Box(1, 20, 40, trigger: true);
         end.Add<NextLevelTriger>();
     }
@@ -260,12 +263,12 @@ public static class LevelScene
     {
         if (level == 3)
         {
-            Obj("GlavniCharacter2012.2", Obj("GlavniCharacterHajducica", Obj("UvodnaScena", null, 6, 0, -7))).Look();
-            Obj("GlavniCharacter2012.2", Obj("GlavniCharacterUvodni", Obj("GlavniUvod", null, 2, 0, -7))).Look();
+            Obj("GlavniCharacter2012.2", Obj("GlavniCharacterHajducica", Obj("UvodnaScena", null, -6, 0, -7))).Look();
+            Obj("GlavniCharacter2012.2", Obj("GlavniCharacterUvodni", Obj("GlavniUvod", null, -2, 0, -7))).Look();
         }
         else
         {
-            var hajducica = Obj("GlavniCharacterHajducica", null, 20, 1.57f, -7);
+            var hajducica = Obj("GlavniCharacterHajducica", null, -20, 1.57f, -7);
             hajducica.Clips("idleEdit");
             Obj("GlavniCharacter2012.2", hajducica).Look();
         }
@@ -280,8 +283,8 @@ public static class LevelScene
         return g.transform;
     }
 
-    // The eagle flies in from the right; tapping it (a pad seen by the main camera) gives one of
-    // six pickups.
+    // The eagle flies in from behind the player, the screen's left; tapping it (a pad seen by the
+    // main camera) gives one of six pickups.
     static Transform Eagle()
     {
         var g = Asset(Obj("EaglePrefab", null, 0, 3, -7));
@@ -303,7 +306,7 @@ public static class LevelScene
 
     static void Player(int level, int slots, ParticlePoolScript pool)
     {
-        var p = Obj("GlavniCharacter", null, -4, 1.6f, -7);
+        var p = Obj("GlavniCharacter", null, 0, 1.6f, -7);
         p.tag = "Player";
         p.layer = 11;
         p.Clips("idleEdit", "walkEdit", "jump", "shot:0.5", "shot2:0.5", "mac:0.7", "mac2:0.7", "dead:1.5",
@@ -327,7 +330,7 @@ public static class LevelScene
         var c = p.Add<CharacterController>();
         (c.radius, c.height) = (0.5f, 3);
         var s = p.Add<SideScrollControl2D>();
-        var score = Asset(Obj("3DtextScoreRight", null, 6, 8.5f, 110));
+        var score = Asset(Obj("3DtextScoreRight", null, -6, 8.5f, 110));
         score.Text();
         s.textScoreRightPrefab = score.transform;
         s.shineExpPrefab = Shine("ShineExp");

@@ -46,12 +46,14 @@ public class LevelTests
     static void Set(string field, object value) =>
         typeof(SideScrollControl2D).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Ssc, value);
 
-    // Spawns the pool's first A enemy and stands it in the player's line, dx ahead.
+    // Spawns the pool's first regular A enemy, as SpawnEnemies does, and stands it in the
+    // player's line, dx in front of it: the player faces +x until it first walks.
     EnemyScript EnemyAhead(float dx)
     {
-        var slot = Ssc.enemyArray.First(e => e.enemyScript && !e.enemyScript.isMegaBoss);
+        var slot = Ssc.enemyArray.First(e => e.enemyScript && !e.enemyScript.isMegaBoss && !e.enemyScript.cuvarLedja);
         var e = slot.enemyScript;
         slot.used = true;
+        e.enemySpawnID = System.Array.IndexOf(Ssc.enemyArray, slot);
         e.enabled = true;
         e.enemyAlive = false;
         var p = Player.transform.position;
@@ -103,7 +105,7 @@ public class LevelTests
         Assert.Equal(9.9f, GameObject.Find("Joystick3D/DistancaBar").transform.position.y, 3);
         Level(5, 1280, 800);
         Assert.Equal(1, GameObject.Find("Joystick3D/ShootNull").transform.localScale.x, 3);
-        Assert.Equal(2.95f, GameObject.Find("Joystick3D/DistancaBar").transform.position.x, 3);
+        Assert.Equal(-5.05f, GameObject.Find("Joystick3D/DistancaBar").transform.position.x, 3);
     }
 
     [Fact]
@@ -115,9 +117,9 @@ public class LevelTests
         float bar = distance.localScale.x;
         s.Do("press Joystick3D/NulaJoysticka 1 0");
         s.Wait(2);
-        Assert.InRange(Player.transform.position.x - x, 9.5f, 11);
+        Assert.InRange(x - Player.transform.position.x, 9.5f, 11);
         Assert.True(distance.localScale.x > bar);
-        Assert.Equal(1, Player.transform.localScale.x);
+        Assert.Equal(-1, Player.transform.localScale.x);
         Assert.True(Player.animation.IsPlaying("walkEdit"));
         s.Do("lift Joystick3D/NulaJoysticka");
         s.Wait(0.2f);
@@ -125,12 +127,12 @@ public class LevelTests
         s.Do("press Joystick3D/NulaJoysticka -0.5 1");
         s.Wait(0.5f);
         s.Do("lift Joystick3D/NulaJoysticka");
-        Assert.Equal(-1, Player.transform.localScale.x);
+        Assert.Equal(1, Player.transform.localScale.x);
         Assert.True(Player.transform.position.z < z - 1);
         Assert.Equal(1.5f, Player.transform.position.y, 1);
-        Player.transform.position = new Vector3(60, 1.5f, z);
+        Player.transform.position = new Vector3(-60, 1.5f, z);
         s.Wait(2);
-        Assert.Equal(58, GameObject.Find("Main Camera").transform.position.x, 0);
+        Assert.Equal(-58, GameObject.Find("Main Camera").transform.position.x, 0);
     }
 
     [Fact]
@@ -250,13 +252,13 @@ public class LevelTests
     }
 
     [Fact]
-    public void EnemiesSpawnNearThePlayerAndTheirAttacksLowerItsHealth()
+    public void EnemiesSpawnAheadOfThePlayerAndTheirAttacksLowerItsHealth()
     {
         Level(5);
         s.Wait(8);
-        var spawned = Ssc.enemyArray.Where(e => e.used && e.enemyTransform.position.y < 50).ToList();
+        var spawned = Ssc.enemyArray.Where(e => e.used && e.enemyTransform.position.y < 50 && !(e.enemyScript && e.enemyScript.cuvarLedja)).ToList();
         Assert.NotEmpty(spawned);
-        Assert.All(spawned, e => Assert.InRange(Mathf.Abs(e.enemyTransform.position.x - Player.transform.position.x), 0, 25));
+        Assert.All(spawned, e => Assert.InRange(e.enemyTransform.position.x - Player.transform.position.x, -25, 0));
         int health = Ssc.playerHealt;
         s.Wait(12);
         Assert.True(Ssc.playerHealt < health);
@@ -278,6 +280,24 @@ public class LevelTests
         Assert.False(enemy.gameObject.activeInHierarchy);
         s.Wait(3);
         Assert.NotEmpty(Object.FindObjectsOfType(typeof(PickupTrigger)));
+    }
+
+    [Fact]
+    public void KilledEnemyComesBackAheadOfThePlayer()
+    {
+        Level(5);
+        var enemy = EnemyAhead(3);
+        enemy.enemyHealt = enemy.enemyMaxHealt;
+        int lives = enemy.reincarnateMax;
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        s.Wait(3);
+        Assert.False(enemy.gameObject.activeInHierarchy);
+        // The spawner's cursor comes round to the enemy's slot.
+        Set("lastSpawnEnemy", enemy.enemySpawnID - 1);
+        for (int i = 0; i < 60 * 15 && enemy && !enemy.gameObject.activeInHierarchy; i++) s.Wait(Engine.FrameTime);
+        Assert.True(enemy);
+        Assert.Equal(lives - 1, enemy.reincarnateMax);
+        Assert.InRange(enemy.transform.position.x - Player.transform.position.x, -20, -15);
     }
 
     [Fact]
@@ -372,7 +392,7 @@ public class LevelTests
     void WalkToTheEnd()
     {
         var end = GameObject.Find("Granice i Table/GranicaPuta2").transform.position;
-        Player.transform.position = new Vector3(end.x - 3, 1.5f, -7);
+        Player.transform.position = new Vector3(end.x + 3, 1.5f, -7);
         s.Do("press Joystick3D/NulaJoysticka 1 0");
         s.Wait(1);
         s.Do("lift Joystick3D/NulaJoysticka");

@@ -52,8 +52,9 @@ public class CameraDump : MonoBehaviour {
   public virtual void  LateUpdate (){
 	
     float x = target.position.x;
-    // Following only runs while x lies between cameraXmin and cameraXmax.
-    if (cameraVisa && x >= cameraXmin && x <= cameraXmax)
+    // Following only runs while x is both below cameraXmin and above cameraXmax; with both left at
+    // 0 no x satisfies this, so the camera holds still.
+    if (cameraVisa && !(x >= cameraXmin) && !(x <= cameraXmax))
     {
       // Only an exact x scale of 1 counts as facing right; any other scale, including values other
       // than -1, takes the left-facing branch.
