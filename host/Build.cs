@@ -82,7 +82,8 @@ public static class Build
 
     public static T Asset<T>(T original) where T : Object => Engine.MakeAsset(original);
 
-    // The courage badges: five ranks and their reserve twins, and the anchors they move to.
+    // The courage badges: five ranks and their reserve twins, resting off screen above the anchors
+    // that the chosen one moves to.
     public static GameObject Courage(float x, float y, float z)
     {
         var courage = Obj("Courage", null, x, y, z);
@@ -90,7 +91,7 @@ public static class Build
         group.Clips("CourageAnim1");
         foreach (var name in new[] { "Courage1", "Courage1.1", "Courage1.2", "Courage1.3", "Courage1.4",
                                       "Reserve1", "Reserve1.1", "Reserve1.2", "Reserve1.3", "Reserve1.4" })
-            Obj(name, group).Look();
+            Obj(name, group, 0, 30).Look();
         Obj("CouragePozicija", courage);
         Obj("ReservePozicija", courage, 0, -1);
         var script = courage.Add<CourageScript>();

@@ -362,6 +362,10 @@ public class LevelTests
         s.Wait(0.1f);
         Assert.Equal(25, Ssc.courage);
         Assert.Equal(y - 100, group.position.y, 3);
+        float Y(string name) => GameObject.Find("Courage/" + name).transform.position.y;
+        Assert.Equal(Y("CouragePozicija"), Y("GUI COURAGE 2012/Courage1.4"), 3);
+        Assert.Equal(Y("ReservePozicija"), Y("GUI COURAGE 2012/Reserve1.4"), 3);
+        Assert.NotEqual(Y("CouragePozicija"), Y("GUI COURAGE 2012/Courage1"), 3);
         Assert.True(group.animation.IsPlaying("CourageAnim1"));
         s.Wait(4.5f);
         Assert.Equal(y, group.position.y, 3);
