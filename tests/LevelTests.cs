@@ -219,14 +219,19 @@ public class LevelTests
     }
 
     [Fact]
-    public void BombBouncesTwiceThenExplodesShakingTheCameraAndHurtingEnemiesAround()
+    public void BombBouncesTwiceRollsThenExplodesShakingTheCameraAndHurtingEnemiesAround()
     {
         Level(5);
         var enemy = EnemyAhead(8);
         var camera = GameObject.Find("Main Camera").GetComponent<CameraDump>();
         s.Do("tap Joystick3D/JumpNull/Jump");
         Assert.Equal(2, Get<int>("specialAmmoNumber"));
-        Assert.NotNull(GameObject.Find("Bomba1(Clone)"));
+        var bomb = GameObject.Find("Bomba1(Clone)").GetComponent<SpecialWeapon>();
+        for (int i = 0; i < 60 && bomb.bounceCounter < 2; i++) s.Wait(Engine.FrameTime);
+        float x = bomb.transform.position.x;
+        s.Wait(0.2f);
+        Assert.True(bomb);
+        Assert.InRange(bomb.transform.position.x - x, 0.3f, 1);
         for (int i = 0; i < 60 && GameObject.Find("Explosion(Clone)") == null; i++) s.Wait(Engine.FrameTime);
         Assert.True(camera.cameraShake);
         Assert.Null(GameObject.Find("Bomba1(Clone)"));
@@ -263,13 +268,31 @@ public class LevelTests
         s.Wait(12);
         Assert.True(Ssc.playerHealt < health);
         Assert.True(GameObject.Find("Joystick3D/HealtBar").transform.localScale.x < 1);
+
+        // A C enemy close by keeps using both of its close attacks.
+        Level(5);
+        var slot = Ssc.enemyArray.First(e => e.enemyScriptC && !e.enemyScriptC.isMegaBoss);
+        var c = slot.enemyScriptC;
+        (slot.used, c.enemySpawnID, c.enabled, c.enemyCclever) = (true, System.Array.IndexOf(Ssc.enemyArray, slot), true, false);
+        c.transform.position = Player.transform.position + new Vector3(2.5f, 0.07f, 0);
+        int first = 0, second = 0;
+        bool[] was = new bool[2];
+        for (int i = 0; i < 60 * 8; i++)
+        {
+            s.Wait(Engine.FrameTime);
+            bool[] now = { c.animation.IsPlaying("eCattack"), c.animation.IsPlaying("eCattack2") };
+            if (now[0] && !was[0]) first++;
+            if (now[1] && !was[1]) second++;
+            was = now;
+        }
+        Assert.True(first > 1 && second > 1);
     }
 
     [Fact]
     public void KilledEnemyCountsFliesApartAndDropsGoldAsAPickup()
     {
         Level(5);
-        var enemy = EnemyAhead(3);
+        var enemy = EnemyAhead(6);
         enemy.enemyHealt = enemy.enemyMaxHealt;
         s.Do("tap Joystick3D/ShootNull/Shoot");
         Assert.True(enemy.enemyDead);
@@ -313,8 +336,13 @@ public class LevelTests
     [Fact]
     public void WalkingIntoAPickupAddsWhatItCarries()
     {
-        Level(5);
+        Level(5, slot: 18);
         var pool = GameObject.Find("ParticlePool").GetComponent<ParticlePoolScript>();
+        // An arrow flying through a pickup leaves it where it lies.
+        pool.GetPickup(0, Player.transform.position + new Vector3(5, 0, 0));
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        Assert.Equal(500, Get<int>("gold"));
+        Assert.True(pool.particleSpecPool[0].prefabSpecParticlePick.gameObject.activeInHierarchy);
         Ssc.playerHealt = 400;
         int lives = Game.gameLife;
         foreach (int kind in new[] { 0, 3, 5, 7, 9 })
@@ -323,7 +351,7 @@ public class LevelTests
             s.Wait(0.1f);
         }
         Assert.Equal(510, Get<int>("gold"));
-        Assert.Equal(60, Get<int>("ammoNumber"));
+        Assert.Equal(59, Get<int>("ammoNumber"));
         Assert.Equal(4, Get<int>("specialAmmoNumber"));
         Assert.Equal(500, Ssc.playerHealt);
         Assert.Equal(lives + 1, Game.gameLife);
@@ -352,12 +380,16 @@ public class LevelTests
     [Fact]
     public void CourageTriggersShowTheBadgeForTheKillRatio()
     {
-        Level(5);
+        Level(5, slot: 18);
         var group = GameObject.Find("Courage/GUI COURAGE 2012").transform;
         float y = group.position.y;
         Set("totalNmbOfSpawnEnemies", 4);
         Set("enemiesKilled", 1);
         var trigger = GameObject.Find("Granice i Table/GranicaCourage").transform.position;
+        // An arrow shot through the trigger is not the player.
+        Player.transform.position = new Vector3(trigger.x - 5, 1.5f, -7);
+        s.Do("tap Joystick3D/ShootNull/Shoot");
+        Assert.Equal(y, group.position.y, 3);
         Player.transform.position = new Vector3(trigger.x - 0.5f, 1.5f, -7);
         s.Wait(0.1f);
         Assert.Equal(25, Ssc.courage);
@@ -454,7 +486,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void TimeUpCostsALife()
+    public void TimeUpCostsALifeOrEndsTheGame()
     {
         Level(5);
         Ssc.timerScript.pocetnoVrijeme = 2;
@@ -465,6 +497,17 @@ public class LevelTests
         s.Wait(3);
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(2, Game.gameLife);
+
+        // On the last life the run goes back to its starting values.
+        Game.gameLife = 1;
+        Application.LoadLevel(5);
+        s.Wait(0.5f);
+        Ssc.timerScript.pocetnoVrijeme = 2;
+        s.Wait(7);
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal("Game Over", Text("3DtextLevel"));
+        Assert.Equal((3, 3), (Game.gameLife, PlayerPrefs.GetInt("gameLife")));
+        Assert.Equal(0, PlayerPrefs.GetInt("canContiniueGame"));
     }
 
     [Fact]

@@ -102,6 +102,15 @@ public class ShopTests
         Do("tap Weapon selector BAKE/weapon5", "tap WeaponUpgrade/buy", "wait 0.6");
         Assert.False(Slot(5).weaponBuyed);
         Assert.Equal(250, Game.gameGold);
+
+        // A gun bought and upgraded but not selected is paid for and leaves the gun in use as it is.
+        Enter(g => g.gameGold = 3000);
+        var (max, strength) = (Game.gameAmmoNumberMAX, Game.gameShootStrenght);
+        Do("tap Weapon selector BAKE/weapon5", "tap WeaponUpgrade/buy", "wait 0.6");
+        Assert.Equal(3000 - Slot(5).weaponPrice, Game.gameGold);
+        Do("tap WeaponUpgrade/upgrade", "wait 0.2");
+        Assert.Equal(1, Slot(5).weaponUpgradeLevel);
+        Assert.Equal((max, strength), (Game.gameAmmoNumberMAX, Game.gameShootStrenght));
         Assert.Equal(0, Engine.exceptionCount);
     }
 

@@ -20,7 +20,7 @@ public class CourageTriger : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider couragePlayer)
     {
-        if ( couragePlayer)
+        if (couragePlayer.gameObject == this.couragePlayer)
         {
 
             // Checkpoint triggers also play the timer text animation, so "3DtimerText" must exist

@@ -163,12 +163,13 @@ public void  Awake (){
 	enemyIdleWait = animation["eAidleEdit"].length;
 	eAshooted1Time = animation["eAshooted1"].length * 1.5f;
 	eAshooted2Time = animation["eAshooted2"].length * 1.5f;
-	// eAdead plays at speed 1.4 (set below). The clip therefore ends at 1/1.4 ≈ 0.714 of its
-	// length, so 0.71 waits about until it finishes. With a 2 s clip: 2 × 0.71 = 1.42 s wait.
+	// eAdead and eAdead2 play at speed 1.4 (set below). A clip therefore ends at 1/1.4 ≈ 0.714 of
+	// its length, so 0.71 waits about until it finishes. With a 2 s clip: 2 × 0.71 = 1.42 s wait.
 	eAdeadTime = animation["eAdead"].length * 0.71f;
 	eAdead2Time = animation["eAdead2"].length * 0.71f;
 	
 	animation["eAdead"].speed = 1.4f;
+	animation["eAdead2"].speed = 1.4f;
 	enemyShootRate = animation["eAshoot"].length;
 	
 	animation["eAidleEdit"].wrapMode = WrapMode.Loop;
@@ -479,7 +480,7 @@ public void  Update (){
 		if(enemyAttackRate2Timer == true && Mathf.Abs(UDistancaZ) < 0.5f)
 		{
 	
-		enemyCanAttack = Time.time + enemyAttackRate2;
+		enemyCanAttack = Time.time + enemyAttackRate1;
 		animation.CrossFade("eAattack", 0.1f);
 		StartCoroutine(EnemyShoot(1)); 
 		}
@@ -599,9 +600,11 @@ IEnumerator  ResetenemyAttackRate1Timer (){
 	// The hit lands 40% into the attack clip. The timer reopens at 100%: 0.4 + 0.6 of
 	// enemyAttackRate1.
 	yield return new WaitForSeconds(enemyAttackRate1 * 0.4f);
+	if(enemyDead == false && enemyAlive == true){
 	SideScrollControl2DSkript.gameObject.animation.Play("promjenaboje");
 	SideScrollControl2DSkript.YieldPlayerHealth(enemyMacAttackStrenght);
 	enemyMacAttackStrenght+=1;
+	}
 	yield return new WaitForSeconds(enemyAttackRate1 * 0.6f);
 	enemyAttackRate1Timer = true;
 }
@@ -732,7 +735,7 @@ var rndShootedAnim = UnityEngine.Random.Range(1,3);
 	audio.PlayOneShot(enemyDeadClip);
 	StartCoroutine(BlinkAnimation());			
 		
-	yield return new WaitForSeconds(eAdeadTime);
+	yield return new WaitForSeconds(rndShootedAnim == 1 ? eAdeadTime : eAdead2Time);
 				
 			// A main boss loads the next level. A middle boss is destroyed. Both are first moved
 			// 100 units on every axis out of view. Regular enemies go through the respawn path.

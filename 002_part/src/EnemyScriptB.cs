@@ -144,12 +144,13 @@ void Awake (){
 			// s clip keeps it stunned for 0.6 s before it can act again.
 			eBshooted1Time = (animation["eBshooted1"].length)*1.5f;
 			eBshooted2Time = (animation["eBshooted2"].length)*1.5f;
-			// eBdead plays at speed 1.4, so it ends after length/1.4, about 0.714 of its length.
+			// eBdead and eBdead2 play at speed 1.4, so each ends after length/1.4, about 0.714 of its length.
 			// Waiting 0.71 of the length puts the follow-up right at the end of the clip. If the
 			// speed changes, this factor should change with it.
 			eBdeadTime=(animation["eBdead"].length)*0.71f;
 			eBdead2Time=(animation["eBdead2"].length)*0.71f;
 			animation["eBdead"].speed=1.4f;
+			animation["eBdead2"].speed=1.4f;
 			enemyShootRate = animation["eBshoot"].length;
 
 
@@ -632,7 +633,7 @@ public IEnumerator EnemyOver(int hitStrenghtHelt, bool melee, bool bombing, int 
 			audio.PlayOneShot(enemyDeadClip);
 
 			StartCoroutine(BlinkAnimation ());
-			yield return new WaitForSeconds(eBdeadTime);
+			yield return new WaitForSeconds(rndShootedAnim == 1 ? eBdeadTime : eBdead2Time);
 			// A final mega boss loads the next level. A middle boss is destroyed. Every other
 			// enemy goes through ResetEnemy to respawn.
 			if(isMegaBoss){

@@ -33,7 +33,7 @@ public class EnemyScriptC : MonoBehaviour{
 	private float enemyAttackRate1;
 	private float enemyAttackRate2;
 	private float enemyIdleWait;
-	private bool enemyAttackRate1Timer;
+	private bool enemyAttackRate1Timer = true;
 	private bool enemyAttackRate2Timer = true;
 	private bool closeAttack;
 	private float enemyCanShoot;
@@ -66,6 +66,7 @@ public class EnemyScriptC : MonoBehaviour{
 	public AnimationState eCshoot;
 	public AnimationState eCshooted1;
 	public AnimationState eCshooted2;	
+	public AnimationState eCshooted3;
 	public AnimationState eCattack;
 	public AnimationState eCattack2;
 	public AnimationClip animationDead;
@@ -104,7 +105,7 @@ public class EnemyScriptC : MonoBehaviour{
 		eCshoot = animation["eCshoot"];
 		eCshooted1 = animation["eCshooted1"];
 		eCshooted2 = animation["eCshooted2"];
-		eCshooted2 = animation["eCshooted3"];
+		eCshooted3 = animation["eCshooted3"];
 		eCattack = animation["eCattack"];
 		eCattack2 = animation["eCattack2"];
 		
@@ -433,6 +434,7 @@ public class EnemyScriptC : MonoBehaviour{
 		if(randomNumber==2){
 			audio.PlayOneShot(enemyAttackClip);
 			yield return new WaitForSeconds(enemyAttackRate2*0.85f);
+			enemyAttackRate2Timer = true;
 			if(!enemyDeadC && enemyCAlive)EnemyShootRay(4);
 		}
 	}
@@ -496,7 +498,7 @@ public class EnemyScriptC : MonoBehaviour{
 				else animation.Play("eCdead2");
 				audio.PlayOneShot(enemyDeadClip);
 				StartCoroutine(BlinkAnimation());
-				yield return new WaitForSeconds(eCdeadTime);				
+				yield return new WaitForSeconds(rndShootedAnim==1 ? eCdeadTime : eCdead2Time);				
 				if(isMegaBoss){
 					// Killing the final boss loads the next level. A middle boss is only removed.
 					if(!isMiddleBoss)SideScrollControl2DSkript.CollectCurrentStateAndLoadNextLevel(true,false,1);

@@ -26,15 +26,14 @@ public class HealthBar : MonoBehaviour
     
     public virtual void HealtBar(int maxHealt, float currentHealt)
     {
-        // Values above the maximum are ignored, while zero or negative health still scales the bar
-        // down.
+        // Values above the maximum are ignored, while zero or negative health empties the bar.
         if ((currentHealt) > (maxHealt))
         {
             return;
         }       	
 		
         // Example: max 100, current 40 gives an x scale of 0.4.
-        float t = maxBar * (currentHealt / maxHealt);       
+        float t = maxBar * (Mathf.Max(currentHealt, 0) / maxHealt);       
         transform.localScale = new Vector3(t, transform.localScale.y, transform.localScale.z);
         StartCoroutine(HealtBarOver());
     }

@@ -163,7 +163,8 @@ public class Krhotina : MonoBehaviour
 			}
 			else
 			{
-				particleScript.particleSpecPool[particleID].used = false;
+				// A gold fragment's slot stays used while its pickup is out; the pickup frees it.
+				if (!IsGold) particleScript.particleSpecPool[particleID].used = false;
 				particleScript.particleSpecPool[particleID].prefabSpecParticle.gameObject.SetActive(false);
 			}
 			particleActive = false;

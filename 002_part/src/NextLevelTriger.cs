@@ -17,7 +17,7 @@ public class NextLevelTriger : MonoBehaviour
     {
 
         // Mega boss levels never advance through this trigger.
-        if ((other) && !isMegaBossLevel)
+        if ((other.gameObject == this.other) && !isMegaBossLevel)
         {
             SideScrollControl2D playerScript = other.GetComponent(typeof(SideScrollControl2D)) as SideScrollControl2D;
             // A dead player touching the trigger does not advance.

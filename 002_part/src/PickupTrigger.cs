@@ -86,10 +86,11 @@ public class PickupTrigger : MonoBehaviour
 
      
     /// <summary>
-    /// Any collider entering the trigger counts as a pickup, not only the player.
+    /// Only the player entering the trigger counts as a pickup.
     /// </summary>
     public virtual void OnTriggerEnter(Collider coll)
     {
+        if (coll.gameObject != player) return;
         player.animation.Play ("promjenaboje2");
        
         SideScrollControl2DSkript.PickUpGold(coinScorePoints, ammoScorePoints, specialAmmoScorePoints, healtScorePoints,lifeScorePoints, courageScorePoints);

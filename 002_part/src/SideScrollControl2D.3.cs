@@ -379,9 +379,9 @@ public partial class SideScrollControl2D : MonoBehaviour{
 							if (specialFlakesMagic2){
 								int random = (int)enemyArray[i].enemyTransform.localScale.x;
 								if (random == 1)
-									enemyArray[i].enemyTransform.localScale = new Vector3 (1, 1, 1);
+									enemyArray[i].enemyTransform.localScale = new Vector3 (-1, 1, 1);
 								else
-									enemyArray[i].enemyTransform.localScale = new Vector3(-1, 1, 1);
+									enemyArray[i].enemyTransform.localScale = new Vector3(1, 1, 1);
 							}
 						}
 					}	
@@ -396,9 +396,9 @@ public partial class SideScrollControl2D : MonoBehaviour{
 							if (specialFlakesMagic2){
 								int random = (int)enemyArray[i].enemyTransform.localScale.x;
 								if (random == 1)
-									enemyArray[i].enemyTransform.localScale = new Vector3 (1, 1, 1);
+									enemyArray[i].enemyTransform.localScale = new Vector3 (-1, 1, 1);
 								else
-									enemyArray[i].enemyTransform.localScale = new Vector3(-1, 1, 1);
+									enemyArray[i].enemyTransform.localScale = new Vector3(1, 1, 1);
 							}
 						}
 					}	

@@ -560,6 +560,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 					gameScript.SetPlayerPref();
 					if (gameScript.gameLife <= 0)
 					{
+						gameScript.GameDefaultValues();
 						fadePrefabScript.levelZaLoad = 1;
 						fadePrefabScript.textPrvi = "Time's up";
 						fadePrefabScript.textDrugi = "Game Over";

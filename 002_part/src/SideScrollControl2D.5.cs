@@ -371,9 +371,9 @@ using Random = UnityEngine.Random;
 		{
 			for(int i = arrLenght - 1; i > 0; i--)
 			{
-				// Random.Range(0, i) excludes i, so the swap partner always comes from an earlier
+				// Random.Range(0, i + 1) excludes i + 1, so the swap partner is i or an earlier
 				// index. Only the first arrLenght entries are reordered.
-				int n = Random.Range(0, i);
+				int n = Random.Range(0, i + 1);
 				object temp = arr[ i ];
 				arr[ i ] = arr[ n ];
 				arr[ n ] = temp;
@@ -408,7 +408,7 @@ using Random = UnityEngine.Random;
 			for(int i = ((Array)arr).Length - 1; i > 0; i--)
 			{
 				// Same shuffle as above, applied over the full array length.
-				int n = Random.Range(0, i);
+				int n = Random.Range(0, i + 1);
 				object temp = arr[ i ];
 				arr[ i ] = arr[ n ];
 				arr[ n ] = temp;

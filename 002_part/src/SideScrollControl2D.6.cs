@@ -29,10 +29,9 @@ public partial class SideScrollControl2D : MonoBehaviour
 				if ((!enemyArray[lastSpawnEnemy].used) && (enemyArray[lastSpawnEnemy].enemyTransform))//ukoliko dohvaceni spawn nije posjednut i ako se nalazi u listi	           
 				{
 					// Nothing spawns once the player is within maxInstantiateDist of the level end
-					// (after subtracting endLevelInstantiateDist), or once the live count is above
-					// the cap. The cap check uses >, so spawning still happens when the count
-					// equals the cap.
-					if ((myRayTransform.position.x - endLevelInstantiateDist <= maxInstantiateDist) || totalEnemy > maxNumberOfEnemy) continue;//ukoliko igrac dode do max dohvacenog mjesta vise se neprijatelji ne instanciraju
+					// (after subtracting endLevelInstantiateDist), or once the live count has
+					// reached the cap.
+					if ((myRayTransform.position.x - endLevelInstantiateDist <= maxInstantiateDist) || totalEnemy >= maxNumberOfEnemy) continue;//ukoliko igrac dode do max dohvacenog mjesta vise se neprijatelji ne instanciraju
 				// This counts every activation, including a mega boss that is never repositioned
 				// below.
 				totalNmbOfSpawnEnemies++;

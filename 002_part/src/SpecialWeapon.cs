@@ -103,10 +103,6 @@ public class SpecialWeapon : MonoBehaviour
 				brzinaY = minBrzinaY * 0.6f;
 				brzinaX *= 0.7f;
 				(shadowGameObject.GetComponent(typeof(MeshRenderer)) as MeshRenderer).enabled = true;
-				if (bounceCounter >= 2)
-				{
-					InstantiateExplosion();
-				}
 			}
 		}
 		else
@@ -115,11 +111,11 @@ public class SpecialWeapon : MonoBehaviour
 			{
 				thisTransform.position = thisTransform.position + new Vector3(Time.deltaTime * brzinaX, 0, 0);
 				rotateTransform.RotateAround(thisTransform.position, Vector3.forward, rotacija);
-				brzinaX -= Time.deltaTime * 1;
+				brzinaX = Mathf.MoveTowards(brzinaX, 0, Time.deltaTime * 1);
 				rotacija -= Time.deltaTime * 0.5f;
 				// Explode on timeout, after rolling more than 8 units from the start x, or once
-				// the roll stops.
-				if (Time.time >= zavrsetak || Mathf.Abs(thisTransform.position.x - startPositionX) > 8 || brzinaX <= 0)
+				// the roll stops, in either direction.
+				if (Time.time >= zavrsetak || Mathf.Abs(thisTransform.position.x - startPositionX) > 8 || brzinaX == 0)
 				{
 					InstantiateExplosion();
 				}

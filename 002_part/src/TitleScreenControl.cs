@@ -485,6 +485,7 @@ public class TitleScreenControl : MonoBehaviour
 					audio.PlayOneShot(optButtonsClip);
 					continuetouchPad.animation.Play("TitleScreenButton");
 					warningMenu.animation.Play("TitleScreen2Options");
+					warnMenu = false;
 					StartCoroutine(LoadNewGame());
 				}            
 			}

@@ -12,7 +12,7 @@ public class WeaponShopControl : MonoBehaviour {
 	public GameScript gameScript;
 	/// <summary>
 	/// Working gold balance for this screen. Purchases subtract from it. It reaches
-	/// gameScript.gameGold only in WeaponShopActivate and UpgradeWeapon.
+	/// gameScript.gameGold in WeaponShopActivate, UpgradeWeapon and BuyWeapon.
 	/// </summary>
 	int gold;
 	int levelScore;
@@ -1125,7 +1125,7 @@ public class WeaponShopControl : MonoBehaviour {
 				weaponShopClass[13].canWeaponPad=true;
 			}
 			if (weaponShopClass[13].canWeaponPad && (weaponShopClass[13].weaponPad.IsFingerDown())
-					|| Input.GetKeyDown("s") ){
+					|| weaponShopClass[13].canWeaponPad && Input.GetKeyDown("d") ){
 				j=true;
 				weaponShopClass[13].canWeaponPad=false;
 			}
@@ -1421,14 +1421,14 @@ public class WeaponShopControl : MonoBehaviour {
 			weaponBuyPrice=weaponShopClass[i].weaponUpgradePriceArray[weaponShopClass[i].weaponUpgradeLevel];
 			weaponShopClass[i].weaponUpgradePrice=weaponBuyPrice;
 			print ("weaponShopClass[i].weaponMaxAmmo "+weaponShopClass[i].weaponMaxAmmo);
-			// Only shooting and special stats go to gameScript here. A melee upgrade reaches
-			// gameScript the next time WeaponShopActivate runs for that slot.
-			if (i>3 && i<=7 || i>17 && i<=19){
+			// Only the stats of a shooting or special weapon in use go to gameScript here. A melee
+			// upgrade reaches gameScript the next time WeaponShopActivate runs for that slot.
+			if ((i>3 && i<=7 || i>17 && i<=19) && weaponShopClass[i].weaponUsed){
 				gameScript.gameAmmoNumberMAX=weaponShopClass[i].weaponMaxAmmo;
 				gameScript.gameShootStrenght=weaponShopClass[i].weaponStrenght;
 				gameScript.gameShootShortDistanceStrenght=weaponShopClass[i].weaponShortDistanceStrenght;
 			}
-			if (i>7 && i<=11 || i>19 && i<=21){
+			if ((i>7 && i<=11 || i>19 && i<=21) && weaponShopClass[i].weaponUsed){
 				gameScript.gameSpecialAmmoNumberMAX=weaponShopClass[i].weaponMaxAmmo;
 				gameScript.gameSpecialStrenght=weaponShopClass[i].weaponStrenght;
 			}
@@ -1496,6 +1496,7 @@ public class WeaponShopControl : MonoBehaviour {
 			else if (gold>=weaponShopClass[i].weaponPrice) {
 				audio.PlayOneShot(buyedAudioClip);
 				gold-=weaponShopClass[i].weaponPrice;
+				gameScript.gameGold=gold;
 				weaponShopClass[i].weaponPad.joystick.animation.Play("TitleScreenAnimacija1");
 				weaponShopClass[i].weaponBuyed=true;
 				yield return new WaitForSeconds(.5f);
