@@ -258,8 +258,7 @@ public class WeaponShopControl : MonoBehaviour {
 		gold=gameScript.gameGold;
 		levelEnemiesKilled=gameScript.gameLevelEnemiesKilled;
 		accuracy=gameScript.gameAccuracy;
-		float gameLevelTimeBonus=gameScript.gameLevelTimeBonus;
-		timeBonus=	Mathf.FloorToInt(gameLevelTimeBonus);
+		timeBonus=	Mathf.FloorToInt(gameScript.gameLevelTimeBonus);
 		timeLevel=gameScript.gameLevelTime;
 		// Runs only after a level really finished (neither resumed nor ended by death). The speed
 		// boost (5.9) is set back to 5.2 and slot 15 becomes buyable again, so a speed boost lasts
@@ -301,7 +300,7 @@ public class WeaponShopControl : MonoBehaviour {
 				// 0. Example: accuracy 80, courage 85 (×5), timeBonus 40, 120 total kills gives
 				// 0.8 × 5 × (0 + 20 + 120) = 560, then + gameLevelScore. The int cast drops the
 				// fraction.
-				levelScore=(int)(Mathf.Abs(accuracy*0.01f*(levelScoreMul*(levelScore*1f+timeBonus*0.5f+totalEnemiesKilled*1f)))+gameScript.gameLevelScore);
+				levelScore=(int)(Mathf.Abs(accuracy*0.01f*(levelScoreMul*(levelScore+timeBonus*0.5f+totalEnemiesKilled)))+gameScript.gameLevelScore);
 				gameScript.gameLevelScore=levelScore;
 				totalScore=gameScript.gameScore+levelScore;
 				gameScript.gameScore=totalScore;
@@ -391,8 +390,7 @@ public class WeaponShopControl : MonoBehaviour {
 		playedLevelNameMesh=((TextMesh)playedLevelName.GetComponent(typeof(TextMesh)) );
 		if (!gameScript.gameNewGame){
 			GameObject levelToPlayName=GameObject.Find("3DtextLevelToPlaylName");
-			TextMesh levelToPlayNameTextMesh=null;
-			levelToPlayNameTextMesh=((TextMesh)levelToPlayName.GetComponent(typeof(TextMesh)) );
+			TextMesh levelToPlayNameTextMesh=((TextMesh)levelToPlayName.GetComponent(typeof(TextMesh)) );
 			levelToPlayNameTextMesh.text=gameScript.gamePlayedLevelName;
 		}
 		//healt skripta
@@ -686,15 +684,15 @@ public class WeaponShopControl : MonoBehaviour {
 				// Same once-per-press polling as the weapon pads. This pad opens the in-app
 				// panel.
 				if (!(Time.time <= cangetCashStatiscticsPadTime)){
-					bool i=false;
+					bool padPressed=false;
 					cangetCashStatiscticsPadTime=Time.time+.05f;
 					if (!getCashStatiscticsPad.IsFingerDown())
 						cangetCashStatiscticsPad=true;
 					if (cangetCashStatiscticsPad && (getCashStatiscticsPad.IsFingerDown())){
-						i=true;
+						padPressed=true;
 						cangetCashStatiscticsPad=false;
 					}
-					if (i){
+					if (padPressed){
 						getCashStatiscticsPad.joystick.animation.Play("TitleScreenAnimacija1");
 						InAppShopLoad(true,false);
 					}
@@ -1046,18 +1044,18 @@ public class WeaponShopControl : MonoBehaviour {
 				// re-arms only while the finger is up and is cleared when a press is taken, so a
 				// held finger does not repeat.
 				if (!(Time.time <= weaponShopClass[i].canWeaponPadTime)){
-					bool j=false;
+					bool padPressed=false;
 					weaponShopClass[i].canWeaponPadTime=Time.time+.05f;
 					if (!weaponShopClass[i].weaponPad.IsFingerDown()){
 						weaponShopClass[i].canWeaponPad=true;
 					}
 					if (weaponShopClass[i].canWeaponPad && (weaponShopClass[i].weaponPad.IsFingerDown())){
-						j=true;
+						padPressed=true;
 						weaponShopClass[i].canWeaponPad=false;
 					}
 					// Locked slots ignore taps. An unlocked slot opens the upgrade panel (moved to
 					// x=0) for itself.
-					if (j && !weaponShopClass[i].weaponLocked){
+					if (padPressed && !weaponShopClass[i].weaponLocked){
 						weaponShopClass[i].weaponPad.joystick.animation.Play("TitleScreenAnimacija1");
 						
 						//move above statistics
@@ -1077,17 +1075,17 @@ public class WeaponShopControl : MonoBehaviour {
 		}
 		//health
 		if (!(Time.time <= weaponShopClass[12].canWeaponPadTime)){
-			bool j=false;
+			bool padPressed=false;
 			weaponShopClass[12].canWeaponPadTime=Time.time+.05f;
 			if (!weaponShopClass[12].weaponPad.IsFingerDown() || Input.GetKeyDown("a")){
 				weaponShopClass[12].canWeaponPad=true;
 			}
 			if (weaponShopClass[12].canWeaponPad && (weaponShopClass[12].weaponPad.IsFingerDown())
 					|| weaponShopClass[12].canWeaponPad && Input.GetKeyDown("a") ){
-				j=true;
+				padPressed=true;
 				weaponShopClass[12].canWeaponPad=false;
 			}
-			if (j){
+			if (padPressed){
 				if (!weaponShopClass[12].weaponLocked){
 						weaponShopClass[12].weaponPad.joystick.animation.Play("TitleScreenAnimacija1");
 					// If health is already bought, it is only re-activated. Otherwise it costs
@@ -1119,17 +1117,17 @@ public class WeaponShopControl : MonoBehaviour {
 		
 		//ammo
 		if (!(Time.time <= weaponShopClass[13].canWeaponPadTime)){
-			bool j=false;
+			bool padPressed=false;
 			weaponShopClass[13].canWeaponPadTime=Time.time+.05f;
 			if (!weaponShopClass[13].weaponPad.IsFingerDown() || Input.GetKeyDown("d")){
 				weaponShopClass[13].canWeaponPad=true;
 			}
 			if (weaponShopClass[13].canWeaponPad && (weaponShopClass[13].weaponPad.IsFingerDown())
 					|| weaponShopClass[13].canWeaponPad && Input.GetKeyDown("d") ){
-				j=true;
+				padPressed=true;
 				weaponShopClass[13].canWeaponPad=false;
 			}
-			if (j){
+			if (padPressed){
 				if (!weaponShopClass[13].weaponLocked){
 						weaponShopClass[13].weaponPad.joystick.animation.Play("TitleScreenAnimacija1");
 					// The pack size comes from the in-use shooting slot (4–7 or 18–19), found by
@@ -1175,17 +1173,17 @@ public class WeaponShopControl : MonoBehaviour {
 		//special ammo
 		
 		if (!(Time.time <= weaponShopClass[14].canWeaponPadTime)){
-			bool j=false;
+			bool padPressed=false;
 			weaponShopClass[14].canWeaponPadTime=Time.time+.05f;
 			if (!weaponShopClass[14].weaponPad.IsFingerDown() || Input.GetKeyDown("s") ){
 				weaponShopClass[14].canWeaponPad=true;
 			}
 			if (weaponShopClass[14].canWeaponPad && (weaponShopClass[14].weaponPad.IsFingerDown())
 					|| Input.GetKeyDown("s") ){
-				j=true;
+				padPressed=true;
 				weaponShopClass[14].canWeaponPad=false;
 			}
-			if (j){
+			if (padPressed){
 				if (!weaponShopClass[14].weaponLocked){
 						weaponShopClass[14].weaponPad.joystick.animation.Play("TitleScreenAnimacija1");
 					
@@ -1228,16 +1226,16 @@ public class WeaponShopControl : MonoBehaviour {
 		}
 		//speed
 		if (!(Time.time <= weaponShopClass[15].canWeaponPadTime)){
-			bool j=false;
+			bool padPressed=false;
 			weaponShopClass[15].canWeaponPadTime=Time.time+.05f;
 			if (!weaponShopClass[15].weaponPad.IsFingerDown()){
 				weaponShopClass[15].canWeaponPad=true;
 			}
 			if (weaponShopClass[15].canWeaponPad && (weaponShopClass[15].weaponPad.IsFingerDown())){
-				j=true;
+				padPressed=true;
 				weaponShopClass[15].canWeaponPad=false;
 			}
-			if (j){
+			if (padPressed){
 				// The speed slot's in-use state is read from weaponUsed, not from the texture.
 				// Deactivate(15) changes nothing.
 				if (weaponShopClass[15].weaponUsed){
@@ -1296,16 +1294,16 @@ public class WeaponShopControl : MonoBehaviour {
 	/// </summary>
 	public virtual  void  WeaponUpgradeMenu (){
 		if (!(Time.time <= cancancelPadTime)){
-			bool i=false;
+			bool padPressed=false;
 			cancancelPadTime=Time.time+.05f;
 			if (!cancelPad.IsFingerDown()){
 				cancancelPad=true;
 			}
 			if (cancancelPad && (cancelPad.IsFingerDown())){
-				i=true;
+				padPressed=true;
 				cancancelPad=false;
 			}
-			if (i){
+			if (padPressed){
 
 						cancelPad.joystick.animation.Play("TitleScreenAnimacija1");
 						audio.PlayOneShot(mainButtonsClip);
@@ -1318,16 +1316,16 @@ public class WeaponShopControl : MonoBehaviour {
 		}
 		//select
 		if (!(Time.time <= canselectPadTime)){
-			bool i=false;
+			bool padPressed=false;
 			canselectPadTime=Time.time+.05f;
 			if (!selectPad.IsFingerDown()){
 				canselectPad=true;
 			}
 			if (canselectPad && (selectPad.IsFingerDown())){
-				i=true;
+				padPressed=true;
 				canselectPad=false;
 			}
-			if (i){
+			if (padPressed){
 
 					// Only a bought or in-use weapon can be equipped. Activate runs before
 					// Deactivate so the others in its group are released.
@@ -1345,48 +1343,48 @@ public class WeaponShopControl : MonoBehaviour {
 		}
 		//buy
 		if (!(Time.time <= canbuyPadTime)){
-			bool i=false;
+			bool padPressed=false;
 			canbuyPadTime=Time.time+.05f;
 			if (!buyPad.IsFingerDown()){
 				canbuyPad=true;
 			}
 			if (canbuyPad && (buyPad.IsFingerDown())){
-				i=true;
+				padPressed=true;
 				canbuyPad=false;
 			}
-			if (i){
+			if (padPressed){
 					buyPad.joystick.animation.Play("TitleScreenAnimacija1");
 					StartCoroutine(BuyWeapon(weaponSelected));
 			}
 		}
 		//update
 		if (!(Time.time <= canupgradePadTime)){
-			bool i=false;
+			bool padPressed=false;
 			canupgradePadTime=Time.time+.05f;
 			if (!upgradePad.IsFingerDown()){
 				canupgradePad=true;
 			}
 			if (canupgradePad && (upgradePad.IsFingerDown())){
-				i=true;
+				padPressed=true;
 				canupgradePad=false;
 			}
-			if (i){
+			if (padPressed){
 					upgradePad.joystick.animation.Play("TitleScreenAnimacija1");
 					UpgradeWeapon(weaponSelected);
 			}
 		}
 		//getcoins
 		if (!(Time.time <= cangetCashPadTime)){
-			bool i=false;
+			bool padPressed=false;
 			cangetCashPadTime=Time.time+.05f;
 			if (!getCashPad.IsFingerDown()){
 				cangetCashPad=true;
 			}
 			if (cangetCashPad && (getCashPad.IsFingerDown())){
-				i=true;
+				padPressed=true;
 				cangetCashPad=false;
 			}
-			if (i){
+			if (padPressed){
 					getCashPad.joystick.animation.Play("TitleScreenAnimacija1");
 					InAppShopLoad(false,false);
 			}
@@ -1415,11 +1413,10 @@ public class WeaponShopControl : MonoBehaviour {
 			// Max ammo grows by 20%, rounded with Mathf.Round: 25 → 30, 12 → 14 (2.4 rounds to 2).
 			weaponShopClass[i].weaponMaxAmmo=(int)(weaponShopClass[i].weaponMaxAmmo+Mathf.Round(weaponShopClass[i].weaponMaxAmmo*0.2f));
 			
-			int weaponBuyPrice=0;
 			// Indexed by the new level (1–4), so weaponUpgradePriceArray needs at least five
 			// entries. The value is the price of the next upgrade.
-			weaponBuyPrice=weaponShopClass[i].weaponUpgradePriceArray[weaponShopClass[i].weaponUpgradeLevel];
-			weaponShopClass[i].weaponUpgradePrice=weaponBuyPrice;
+			int weaponUpgradePrice=weaponShopClass[i].weaponUpgradePriceArray[weaponShopClass[i].weaponUpgradeLevel];
+			weaponShopClass[i].weaponUpgradePrice=weaponUpgradePrice;
 			print ("weaponShopClass[i].weaponMaxAmmo "+weaponShopClass[i].weaponMaxAmmo);
 			// Only the stats of a shooting or special weapon in use go to gameScript here. A melee
 			// upgrade reaches gameScript the next time WeaponShopActivate runs for that slot.
@@ -1475,9 +1472,8 @@ public class WeaponShopControl : MonoBehaviour {
 		for (int i=0;i<22;i++){
 			for (int j=1;j<5;j++)
 				if (j==weaponShopClass[i].weaponUpgradeLevel){
-					int weaponBuyPrice=0;
-					weaponBuyPrice=weaponShopClass[i].weaponUpgradePriceArray[j];
-					weaponShopClass[i].weaponUpgradePrice=weaponBuyPrice;
+					int weaponUpgradePrice=weaponShopClass[i].weaponUpgradePriceArray[j];
+					weaponShopClass[i].weaponUpgradePrice=weaponUpgradePrice;
 				}
 		}
 	}
@@ -1591,8 +1587,7 @@ public class WeaponShopControl : MonoBehaviour {
 		else
 			weaponPriceTextMesh.text=""+weaponShopClass[weaponSelected].weaponUpgradePrice+"\n";//upgrade
 		weaponStrenghtTextMesh.text=""+weaponShopClass[weaponSelected].weaponStrenght+"\n";
-		int weaponID=0;
-		weaponID=weaponSelected;
+		int weaponID=weaponSelected;
 		if (weaponID>3 && weaponID<=7 || weaponID>17 && weaponID<=19 || weaponID>7 && weaponID<=11 || weaponID>19 && weaponID<=21){ //gun
 			weaponAmmoTextMesh.text=  ""+weaponShopClass[weaponSelected].weaponCurrentAmmo+"\n";
 			weaponMAXAmmoTextMesh.text=""+weaponShopClass[weaponSelected].weaponMaxAmmo+"\n";
