@@ -40,24 +40,24 @@ public partial class SideScrollControl2D : MonoBehaviour
 		// No OnGUI layout pass is needed for this behaviour.
 		useGUILayout = false;
 		
-		textScore = GameObject.Find("3DtextScore") as GameObject;
+		textScore = GameObject.Find("3DtextScore");
 		textScoreMesh = textScore.GetComponent(typeof(TextMesh)) as TextMesh;
-		textScoreRight = GameObject.Find("3DtextScoreRight(Clone)") as GameObject;
+		textScoreRight = GameObject.Find("3DtextScoreRight(Clone)");
 		textScoreRightMesh = textScoreRight.GetComponent(typeof(TextMesh)) as TextMesh;
-		GameObject timerText = GameObject.Find("3DtimerText") as GameObject;
-		GameObject distancaBar = GameObject.Find("Joystick3D/DistancaBar") as GameObject;
-		GameObject healtBar = GameObject.Find("Joystick3D/HealtBar") as GameObject;
-		GameObject healtPodloga = GameObject.Find("Joystick3D/healtPodloga") as GameObject;
-		GameObject levelLocked = GameObject.Find("Joystick3D/levelLocked") as GameObject;
-		GameObject reserve = GameObject.Find("Joystick3D/reserve") as GameObject;
-		GameObject reserveOver = GameObject.Find("Joystick3D/reserveOver") as GameObject;
-		GameObject ScorePodloga = GameObject.Find("Joystick3D/ScorePodloga") as GameObject;
-		GameObject Courage = GameObject.Find("Courage") as GameObject;
-		GameObject Background = GameObject.Find("Joystick3D/background") as GameObject;
-		GameObject NulaJoysticka = GameObject.Find("Joystick3D/NulaJoysticka") as GameObject;
-		GameObject ShootNull = GameObject.Find("Joystick3D/ShootNull") as GameObject;
-		GameObject JumpNull = GameObject.Find("Joystick3D/JumpNull") as GameObject;
-		GameObject ActionNull = GameObject.Find("Joystick3D/ActionNull") as GameObject;
+		GameObject timerText = GameObject.Find("3DtimerText");
+		GameObject distancaBar = GameObject.Find("Joystick3D/DistancaBar");
+		GameObject healtBar = GameObject.Find("Joystick3D/HealtBar");
+		GameObject healtPodloga = GameObject.Find("Joystick3D/healtPodloga");
+		GameObject levelLocked = GameObject.Find("Joystick3D/levelLocked");
+		GameObject reserve = GameObject.Find("Joystick3D/reserve");
+		GameObject reserveOver = GameObject.Find("Joystick3D/reserveOver");
+		GameObject ScorePodloga = GameObject.Find("Joystick3D/ScorePodloga");
+		GameObject Courage = GameObject.Find("Courage");
+		GameObject Background = GameObject.Find("Joystick3D/background");
+		GameObject NulaJoysticka = GameObject.Find("Joystick3D/NulaJoysticka");
+		GameObject ShootNull = GameObject.Find("Joystick3D/ShootNull");
+		GameObject JumpNull = GameObject.Find("Joystick3D/JumpNull");
+		GameObject ActionNull = GameObject.Find("Joystick3D/ActionNull");
 		
 		Camera guiCamera = GameObject.Find("GUICamera").GetComponent(typeof(Camera)) as Camera;
 		Camera guiMainCamera = GameObject.Find("Main Camera").GetComponent(typeof(Camera)) as Camera;
@@ -586,7 +586,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 		extraKrhotinaCourage = 0;
 		
 		hitEffectSkripta = GameObject.Find("GlavniCharacter/hitGlavniEffect").GetComponent(typeof(HitEffectPlayer)) as HitEffectPlayer;
-		GameObject playerShadowGameObject = GameObject.Find("GlavniCharacter/blobShadow") as GameObject;
+		GameObject playerShadowGameObject = GameObject.Find("GlavniCharacter/blobShadow");
 		playerShadow = playerShadowGameObject.GetComponent(typeof(MeshRenderer)) as MeshRenderer;
 		playerShadow.enabled = true;
 		
@@ -694,7 +694,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 			meleeknock = true;
 			muzzleInstantiatePozicija = GameObject.Find("GlavniCharacter/lijevaruka/lijevaruka.1/lijevaruka.2/lijevaruka.3/GlavniPucanjePozicija2").GetComponent(typeof(Transform)) as Transform;
 			var muzzleInstanceObject = Instantiate (muzzlePrefab, muzzleInstantiatePozicija.position, muzzleInstantiatePozicija.rotation) as GameObject;
-			var parentObjectMuzzle = GameObject.Find("GlavniCharacter/lijevaruka/lijevaruka.1/lijevaruka.2/lijevaruka.3") as GameObject;
+			var parentObjectMuzzle = GameObject.Find("GlavniCharacter/lijevaruka/lijevaruka.1/lijevaruka.2/lijevaruka.3");
 			// The muzzle script is taken from whichever object carries the "Muzzle" tag, which is
 			// expected to be the instance created just above.
 			muzzleSkripta = GameObject.FindWithTag ("Muzzle").GetComponent(typeof(MuzzleAnimationScript)) as MuzzleAnimationScript;
@@ -730,10 +730,10 @@ public partial class SideScrollControl2D : MonoBehaviour
 			arrowKopija.gameObject.name = arrowPrefab.gameObject.name;
 			arrow = arrowKopija;
 			parentArrowObject = GameObject.Find("GlavniCharacter/lijevaruka/lijevaruka.1/lijevaruka.2/lijevaruka.3").GetComponent(typeof(Transform)) as Transform;
-			if(GameObject.Find("ArrowPrefab") as GameObject)
+			if(GameObject.Find("ArrowPrefab"))
 				arrowSkripta = GameObject.Find("ArrowPrefab").GetComponent(typeof(ArrowScript)) as ArrowScript;
 			else
-				if(GameObject.Find("ArrowFirePrefab") as GameObject)
+				if(GameObject.Find("ArrowFirePrefab"))
 					arrowSkripta = GameObject.Find("ArrowFirePrefab").GetComponent(typeof(ArrowScript)) as ArrowScript;
 			// If neither named arrow object is found, arrowSkripta keeps its earlier value before
 			// these assignments.
@@ -758,7 +758,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 			//muzzle sa strijelom
 			muzzleInstantiatePozicija = GameObject.Find("GlavniCharacter/lijevaruka/lijevaruka.1/lijevaruka.2/lijevaruka.3/GlavniPucanjePozicija2").GetComponent(typeof(Transform)) as Transform;
 			var muzzleInstance = Instantiate (muzzlePrefab, muzzleInstantiatePozicija.position, muzzleInstantiatePozicija.rotation) as GameObject;
-			var parentMuzzle = GameObject.Find("GlavniCharacter/lijevaruka/lijevaruka.1/lijevaruka.2/lijevaruka.3") as GameObject;
+			var parentMuzzle = GameObject.Find("GlavniCharacter/lijevaruka/lijevaruka.1/lijevaruka.2/lijevaruka.3");
 			muzzleSkripta = GameObject.FindWithTag ("Muzzle").GetComponent(typeof(MuzzleAnimationScript)) as MuzzleAnimationScript;
 			muzzleSkripta.pucanjePozicija = muzzleInstantiatePozicija;
 			muzzleInstance.transform.parent = parentMuzzle.transform;
@@ -767,7 +767,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 		{
 			muzzleInstantiatePozicija = GameObject.Find("GlavniCharacter/desnaruka/desnaruka.1/GlavniPucanjePozicija").GetComponent(typeof(Transform)) as Transform;
 			var muzzleInstanceObject = Instantiate (muzzlePrefab, muzzleInstantiatePozicija.position, muzzleInstantiatePozicija.rotation) as GameObject;
-			var parentObjectMuzzle = GameObject.Find("GlavniCharacter/desnaruka/desnaruka.1") as GameObject;
+			var parentObjectMuzzle = GameObject.Find("GlavniCharacter/desnaruka/desnaruka.1");
 			muzzleSkripta = GameObject.FindWithTag ("Muzzle").GetComponent(typeof(MuzzleAnimationScript)) as MuzzleAnimationScript;
 			muzzleSkripta.pucanjePozicija = muzzleInstantiatePozicija;
 			// Only the default weapon path marks the muzzle as automatic.

@@ -377,8 +377,8 @@ public partial class SideScrollControl2D : MonoBehaviour{
 							skill = skill + 1;
 
 							if (specialFlakesMagic2){
-								int random = (int)enemyArray[i].enemyTransform.localScale.x;
-								if (random == 1)
+								int smjer = (int)enemyArray[i].enemyTransform.localScale.x;
+								if (smjer == 1)
 									enemyArray[i].enemyTransform.localScale = new Vector3 (-1, 1, 1);
 								else
 									enemyArray[i].enemyTransform.localScale = new Vector3(1, 1, 1);
@@ -394,8 +394,8 @@ public partial class SideScrollControl2D : MonoBehaviour{
 							skill = skill + 1;
 							
 							if (specialFlakesMagic2){
-								int random = (int)enemyArray[i].enemyTransform.localScale.x;
-								if (random == 1)
+								int smjer = (int)enemyArray[i].enemyTransform.localScale.x;
+								if (smjer == 1)
 									enemyArray[i].enemyTransform.localScale = new Vector3 (-1, 1, 1);
 								else
 									enemyArray[i].enemyTransform.localScale = new Vector3(1, 1, 1);

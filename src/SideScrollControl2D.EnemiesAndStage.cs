@@ -10,17 +10,16 @@ using Random = UnityEngine.Random;
 		{
 			// Transforms are copied into a local array so the shuffle below reorders spawn order
 			// without touching enemyArray until the write-back loop at the end.
-			Transform[] enemies  = null;
-			enemies = new Transform[ enemyArrayLength ];
+			Transform[] enemies  = new Transform[ enemyArrayLength ];
 			for (int i = 0; i < enemyArrayLength; i++)
 				if(enemyArray[ i ].enemyTransform)
 					enemies[ i ] = enemyArray[ i ].enemyTransform;
 			// After this shuffle, index k no longer matches the slot in enemyArray it came from;
-			// the loop at 279 writes the new order back.
+			// the write-back loop at the end writes the new order back.
 			RandomizeBuiltinArray( enemies );
 			Transform[] specialKrhotineTransform  = null;
 			// The length is read once and used both to size this array and as the exclusive upper
-			// bound of the per-enemy pick at 37.
+			// bound of the per-enemy pick.
 			int length = Extensions.get_length(enemiesSpecialKrhotineArray);
 			specialKrhotineTransform = new Transform[ length ];
 			for (int j = 0; j < length; j++)
@@ -80,8 +79,7 @@ using Random = UnityEngine.Random;
 					enemiesTotal += 1;
 					if(enemies[ k ].gameObject.tag == "Enemy")
 					{
-						EnemyScript enemyRB  = null;
-						enemyRB = enemies[ k ].gameObject.GetComponent(typeof(EnemyScript)) as EnemyScript;
+						EnemyScript enemyRB  = enemies[ k ].gameObject.GetComponent(typeof(EnemyScript)) as EnemyScript;
 						// Each enemy type gets its own margin from maxInstantiateDist: A uses 3, B
 						// uses 5 and C uses 2.
 						enemyRB.maxInstantiateDistancaEnemyA = maxInstantiateDist - 3;
@@ -139,7 +137,7 @@ using Random = UnityEngine.Random;
 							enemyRB.enemyAclever = true;
 						else
 							enemyRB.enemyAclever = false;
-						// This checks the special slot's taken flag before line 277 sets it. An
+						// This checks the special slot's taken flag before it is set below. An
 						// enemy whose slot is already taken gets 5 instead of a roll of 4 or 5.
 						if(!enemiesSpecialKrhotineArray[ specialKrhotineArrayLength ].krhotinaUzeta)
 							enemyRB.prefabKrhotinaSpecialNmb = specialKrhotine;
@@ -167,8 +165,7 @@ using Random = UnityEngine.Random;
 					}
 					if(enemies[ k ].gameObject.tag == "EnemyB")
 					{
-						EnemyScriptB enemyRB2  = null;
-						enemyRB2 = enemies[ k ].gameObject.GetComponent(typeof(EnemyScriptB)) as EnemyScriptB;
+						EnemyScriptB enemyRB2  = enemies[ k ].gameObject.GetComponent(typeof(EnemyScriptB)) as EnemyScriptB;
 						enemyRB2.maxInstantiateDistancaEnemyB = maxInstantiateDist - 5;
 						if(enemiesCleverArray == 0)
 							enemyRB2.enemyBclever = true;
@@ -262,8 +259,7 @@ using Random = UnityEngine.Random;
 					}
 					if(enemies[ k ].gameObject.tag == "EnemyC")
 					{
-						EnemyScriptC enemyRB3  = null;
-						enemyRB3 = enemies[ k ].gameObject.GetComponent(typeof(EnemyScriptC)) as EnemyScriptC;
+						EnemyScriptC enemyRB3  = enemies[ k ].gameObject.GetComponent(typeof(EnemyScriptC)) as EnemyScriptC;
 						enemyRB3.maxInstantiateDistancaEnemyC = maxInstantiateDist - 2;
 						if(currentLevel < 83)
 							if(!enemyRB3.isMegaBoss)
@@ -336,30 +332,26 @@ using Random = UnityEngine.Random;
 			for (int l = 0; l < Extensions.get_length(enemies); l++)
 				if(enemies[ l ] != null)
 				{
-					Transform enemy  = null;
-					enemy = enemies[ l ].GetComponent(typeof(Transform)) as Transform;
+					Transform enemy  = enemies[ l ].GetComponent(typeof(Transform)) as Transform;
 					enemyArray[ l ].enemyTransform = enemy;
 					arEnemyGameObject[ l ] = enemy.gameObject;
 					if(enemies[ l ].gameObject.tag == "Enemy")
 					{
-						EnemyScript enemyRB4  = null;
-						enemyRB4 = enemy.gameObject.GetComponent(typeof(EnemyScript)) as EnemyScript;
+						EnemyScript enemyRB4  = enemy.gameObject.GetComponent(typeof(EnemyScript)) as EnemyScript;
 						enemyArray[ l ].enemyScript = enemyRB4;
 						enemyArray[ l ].enemyScriptB = null;
 						enemyArray[ l ].enemyScriptC = null;
 					}
 					if(enemies[ l ].gameObject.tag == "EnemyB")
 					{
-						EnemyScriptB enemyRB5  = null;
-						enemyRB5 = enemy.gameObject.GetComponent(typeof(EnemyScriptB)) as EnemyScriptB;
+						EnemyScriptB enemyRB5  = enemy.gameObject.GetComponent(typeof(EnemyScriptB)) as EnemyScriptB;
 						enemyArray[ l ].enemyScriptB = enemyRB5;
 						enemyArray[ l ].enemyScript = null;
 						enemyArray[ l ].enemyScriptC = null;
 					}
 					if(enemies[ l ].gameObject.tag == "EnemyC")
 					{
-						EnemyScriptC enemyRB6  = null;
-						enemyRB6 = enemy.gameObject.GetComponent(typeof(EnemyScriptC)) as EnemyScriptC;
+						EnemyScriptC enemyRB6  = enemy.gameObject.GetComponent(typeof(EnemyScriptC)) as EnemyScriptC;
 						enemyArray[ l ].enemyScriptC = enemyRB6;
 						enemyArray[ l ].enemyScript = null;
 						enemyArray[ l ].enemyScriptB = null;
@@ -389,8 +381,7 @@ using Random = UnityEngine.Random;
 				granicaPuta = GameObject.Find("Granice i Table Jesen/GranicaPuta2").GetComponent(typeof(Transform)) as Transform;
 			else
 				granicaPuta = GameObject.Find("Granice i Table/GranicaPuta2").GetComponent(typeof(Transform)) as Transform;
-			NextLevelTriger nlt  = null;
-			nlt = granicaPuta.gameObject.GetComponent(typeof(NextLevelTriger)) as NextLevelTriger;
+			NextLevelTriger nlt  = granicaPuta.gameObject.GetComponent(typeof(NextLevelTriger)) as NextLevelTriger;
 			// Turning the trigger off makes the end marker a solid wall, so the player cannot
 			// leave past the mega boss.
 			granicaPuta.gameObject.collider.isTrigger = false;
@@ -466,7 +457,7 @@ using Random = UnityEngine.Random;
 			// Accuracy is a percentage of hits over all shots. For example, 30 hits and 10 misses
 			// give 75. With no shots it is 0, which avoids dividing by zero.
 			if(brojPromasaja * 1.0f + brojPogodaka * 1.0f != 0)
-				accuracy = ((float)brojPogodaka * 1.0f) / ((float)(brojPromasaja * 1.0f + brojPogodaka * 1.0f)) * 100;
+				accuracy = ((float)brojPogodaka * 1.0f) / (brojPromasaja * 1.0f + brojPogodaka * 1.0f) * 100;
 			else
 				accuracy = 0;
 			// The fraction is truncated, so 66.7 is stored as 66.

@@ -128,7 +128,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 			// counts as a miss.
 			if (hit.collider.gameObject.tag == "Enemy")
 			{
-				var enemyScript = (EnemyScript)hit.collider.GetComponent(typeof(EnemyScript)) as EnemyScript;
+				var enemyScript = hit.collider.GetComponent(typeof(EnemyScript)) as EnemyScript;
 				if (!vrsta)
 				{
 					// The close-range cutoff differs by enemy type: under 6 for Enemy, 5 for
@@ -162,7 +162,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 			{
 				if (hit.collider.gameObject.tag == "EnemyB")
 				{
-					var enemyScriptB = (EnemyScriptB)hit.collider.GetComponent(typeof(EnemyScriptB)) as EnemyScriptB;
+					var enemyScriptB = hit.collider.GetComponent(typeof(EnemyScriptB)) as EnemyScriptB;
 					if (!vrsta)
 					{
 						if (enemyScriptB.DistancaCheck() < 5)
@@ -191,7 +191,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 				}
 				else if (hit.collider.gameObject.tag == "EnemyC")
 				{
-					var enemyScriptC = (EnemyScriptC)hit.collider.GetComponent(typeof(EnemyScriptC)) as EnemyScriptC;
+					var enemyScriptC = hit.collider.GetComponent(typeof(EnemyScriptC)) as EnemyScriptC;
 					if (!vrsta)
 					{
 						if (enemyScriptC.DistancaCheck() < 4)
@@ -245,7 +245,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 	{
 		// Courage is only recalculated when enemiesTotal is nonzero. Otherwise it keeps its
 		// previous value. Example: 15 kills of 20 spawned with 10 extra gives 15/20*100+10 = 85.
-		if ((enemiesTotal * 1F) != 0)
+		if (enemiesTotal != 0)
 		{
 			// aditionalCourage accumulates across calls, so every courage pickup keeps adding to
 			// all later results.
@@ -269,7 +269,6 @@ public partial class SideScrollControl2D : MonoBehaviour
 				}
 			}
 		}
-		return;
 	}
 
 	public virtual void EnemiesKilled(int enemyKill, int enemiesTotCount)
@@ -277,7 +276,6 @@ public partial class SideScrollControl2D : MonoBehaviour
 		enemiesKilled += enemyKill;
 		enemiesTotal += enemiesTotCount;
 		GuiScore();
-		return;
 	}
 
 	public virtual void PickUpGold(int goldPoints, int ammoPoints, int specialAmmoPoints, int healtPoints, int lifePoints, int couragePoints)
@@ -360,7 +358,6 @@ public partial class SideScrollControl2D : MonoBehaviour
 			GetComponent<AudioSource>().PlayOneShot(playerPickUpCoin);
 		}
 		GuiScore();
-		return;
 	}
 
 	public virtual void DistancaGui()
@@ -368,14 +365,11 @@ public partial class SideScrollControl2D : MonoBehaviour
 		// The bar gets the level length |maxInstantiateDist + 10| and the player's progress |x +
 		// 1|, both as absolute values.
 		distancaSkripta.DistancaBar((Mathf.Abs((maxInstantiateDist + 10))), (Mathf.Abs((myRayTransform.position.x + 1))));
-		return;
 	}
 
 	public virtual void YieldPlayerHealth(int playerHitStrenght)
 	{
-		var internalCoroutine = this.PlayerHealt(playerHitStrenght);
-		StartCoroutine(internalCoroutine);
-		return;
+		StartCoroutine(PlayerHealt(playerHitStrenght));
 	}
 
 	private System.Collections.IEnumerator PlayerHealt(int playerHitStrenght)
@@ -454,14 +448,11 @@ public partial class SideScrollControl2D : MonoBehaviour
 			textScoreMesh.text = "  " + gameScript.gameLife + "\n" + "\t" + string.Empty + ammoNumber + "\t" + "       " + specialAmmoNumber;
 			textScoreRightMesh.text = ((((enemiesKilled + "\t") + "     ") + gold));
 		}
-		return;
 	}
 
 	public virtual void CollectCurrentStateAndLoadNextLevel(bool prosaoJeLevel, bool isDead, int onlyOneCall)
 	{
-		var internalCoroutine = this.FinishGame(prosaoJeLevel, isDead, onlyOneCall);
-		StartCoroutine(internalCoroutine);
-		return;
+		StartCoroutine(FinishGame(prosaoJeLevel, isDead, onlyOneCall));
 	}
 
 	private System.Collections.IEnumerator FinishGame(bool prosaoJeLevel, bool isDead, int onlyOneCall)
@@ -484,7 +475,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 			{
 				PauseAll(false, true);
 				filmStrip.Fine();
-				if ((enemiesTotal * 1F) != 0)
+				if (enemiesTotal != 0)
 				{
 					courage = (((enemiesKilled * 1F) / (totalNmbOfSpawnEnemies * 1F)) * 100 + extraKrhotinaCourage);
 				}
@@ -591,13 +582,11 @@ public partial class SideScrollControl2D : MonoBehaviour
 						EnemiesEndAnimation();
 						// Disabling every MonoBehaviour on the player, including this one, does
 						// not stop this coroutine, so the steps after the next wait still run.
-						var coms = GetComponentsInChildren(typeof(MonoBehaviour)) as Component[];
+						var coms = GetComponentsInChildren(typeof(MonoBehaviour));
 						var i = 0;
-						Component[] tempJS_Array = coms;
-						int tempJS_L = tempJS_Array.Length;
-						while (i < tempJS_L)
+						while (i < coms.Length)
 						{
-							var c = tempJS_Array[i] as MonoBehaviour;
+							var c = coms[i] as MonoBehaviour;
 							if (c)
 							{
 								c.enabled = false;
@@ -644,25 +633,22 @@ public partial class SideScrollControl2D : MonoBehaviour
 		// Entries whose enemy transform has been destroyed are skipped.
 		for ( ; i < enemyArrayLength ; i++)
 		{
-			if ((bool)enemyArray[i].enemyTransform)
+			if (enemyArray[i].enemyTransform)
 			{
-				var enemyComponents = enemyArray[i].enemyTransform.gameObject.GetComponentsInChildren(typeof(MonoBehaviour)) as Component[];
+				var enemyComponents = enemyArray[i].enemyTransform.gameObject.GetComponentsInChildren(typeof(MonoBehaviour));
 				MonoBehaviour s;
-				int tempJS_I = 0;
-				var tempJS_Array = enemyComponents;
-				int tempJS_L = tempJS_Array.Length;
-				while (tempJS_I < tempJS_L)
+				int j = 0;
+				while (j < enemyComponents.Length)
 				{
-					s = tempJS_Array[tempJS_I] as MonoBehaviour;
+					s = enemyComponents[j] as MonoBehaviour;
 					if (s)
 					{
 						s.enabled = false;
 					}
-					tempJS_I++;
+					j++;
 				}
 			}
 		}
-		return;
 	}
 
 	public virtual void PauseAll(bool unPause, bool onlyJoystick)
@@ -671,13 +657,10 @@ public partial class SideScrollControl2D : MonoBehaviour
 		// objects keep running.
 		if (onlyJoystick == false)
 		{
-			var playerSpecial = (SpecialWeapon[])FindObjectsOfType(typeof(SpecialWeapon)) as SpecialWeapon[];
-			int tempJS_I_0 = 0;
-			var tempJS_Array_1 = playerSpecial;
-			int tempJS_L_2 = tempJS_Array_1.Length;
-			for ( ; tempJS_I_0 < tempJS_L_2 ; tempJS_I_0++)
+			var playerSpecial = FindObjectsOfType(typeof(SpecialWeapon)) as SpecialWeapon[];
+			for (int i = 0; i < playerSpecial.Length; i++)
 			{
-				var pS = tempJS_Array_1[tempJS_I_0];
+				var pS = playerSpecial[i];
 				if (unPause)
 				{
 					pS.enabled = true;
@@ -687,13 +670,10 @@ public partial class SideScrollControl2D : MonoBehaviour
 					pS.enabled = false;
 				}
 			}
-			var krhotina = (Krhotina[])FindObjectsOfType(typeof(Krhotina)) as Krhotina[];
-			int tempJS_I_3 = 0;
-			var tempJS_Array_4 = krhotina;
-			int tempJS_L_5 = tempJS_Array_4.Length;
-			for ( ; tempJS_I_3 < tempJS_L_5 ; tempJS_I_3++)
+			var krhotina = FindObjectsOfType(typeof(Krhotina)) as Krhotina[];
+			for (int i = 0; i < krhotina.Length; i++)
 			{
-				var k = tempJS_Array_4[tempJS_I_3];
+				var k = krhotina[i];
 				if (unPause)
 				{
 					// Only Krhotina objects with particleActive are toggled, so inactive ones stay
@@ -715,14 +695,10 @@ public partial class SideScrollControl2D : MonoBehaviour
 		// The joystick is looked up by the exact object name Joystick3D. If no such object exists,
 		// the next line throws.
 		var joystick = GameObject.Find("Joystick3D");
-		var joystickComponents = null as Joystick3Djs[];
-		joystickComponents = joystick.GetComponentsInChildren<Joystick3Djs>();
-		int tempJS_I_6 = 0;
-		var tempJS_Array_7 = joystickComponents;
-		int tempJS_L_8 = tempJS_Array_7.Length;
-		for ( ; tempJS_I_6 < tempJS_L_8 ; tempJS_I_6++)
+		var joystickComponents = joystick.GetComponentsInChildren<Joystick3Djs>();
+		for (int i = 0; i < joystickComponents.Length; i++)
 		{
-			var jS = tempJS_Array_7[tempJS_I_6];
+			var jS = joystickComponents[i];
 			if (unPause)
 			{
 				jS.enabled = true;
@@ -732,7 +708,6 @@ public partial class SideScrollControl2D : MonoBehaviour
 				jS.enabled = false;
 			}
 		}
-		return;
 	}
 
 	public virtual void SetPrefabAudioVolume(bool tisina)
@@ -748,7 +723,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 			var prefab = prefabs[i].GetComponent(typeof(AudioSource)) as AudioSource;
 			// Prefabs without an AudioSource are skipped. tisina set to true mutes the rest, and
 			// false sets them to full volume.
-			if ((bool)prefab)
+			if (prefab)
 			{
 				if (!tisina)
 				{
@@ -760,6 +735,5 @@ public partial class SideScrollControl2D : MonoBehaviour
 				}
 			}
 		}
-		return;
 	}
 }

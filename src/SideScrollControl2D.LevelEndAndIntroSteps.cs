@@ -44,7 +44,7 @@ public partial class SideScrollControl2D : MonoBehaviour
                         break;
 
                     case 5:
-                        // State 5 is entered only when courageCheckEnabled was set on the first
+                        // State 5 is entered only when isDead was set on the first
                         // pass; it plays the death sequence in place of the courage scoring.
                         controller.guiCameraPlayerAudioSource.volume = 0.2f;
                         controller.audio.PlayOneShot(controller.deadAudio);
@@ -61,8 +61,8 @@ public partial class SideScrollControl2D : MonoBehaviour
                         // already started.
                         childBehaviourComponents = controller.GetComponentsInChildren(typeof(MonoBehaviour));
                         cachedComponents = childBehaviourComponents;
-                        cachedIndex = cachedComponents.Length;
-                        for (componentIndex = 0; componentIndex < cachedIndex; componentIndex++)
+                        cachedLength = cachedComponents.Length;
+                        for (componentIndex = 0; componentIndex < cachedLength; componentIndex++)
                         {
                             behaviour = cachedComponents[componentIndex] as MonoBehaviour;
                             // The cast uses "as" plus a Unity bool test, so a component that is
@@ -106,9 +106,9 @@ public partial class SideScrollControl2D : MonoBehaviour
                     default:
                         // The guard counts entries, and only the first one, with the sum equal to
                         // 1, runs the scoring below. Later entries just refresh the gold save and
-                        // end. With goldBonus 1 the counter goes 0 to 1 on the first entry and 2
+                        // end. With onlyOneCall 1 the counter goes 0 to 1 on the first entry and 2
                         // on the next.
-                        controller.samoJednomMeZovi += goldBonus;
+                        controller.samoJednomMeZovi += onlyOneCall;
                         // Shooting is pushed 10 seconds into the future so the player cannot fire
                         // while the end screens run.
                         controller.canShootTime = Time.time + 10;
@@ -125,7 +125,7 @@ public partial class SideScrollControl2D : MonoBehaviour
                         // outcome.
                         controller.Courage(false, 0, false);
 
-                        if (passedLevel && !courageCheckEnabled)
+                        if (passedLevel && !isDead)
                         {
                             controller.PauseAll(false, true);
                             controller.filmStrip.Fine();
@@ -133,7 +133,7 @@ public partial class SideScrollControl2D : MonoBehaviour
                             // totalNmbOfSpawnEnemies. Example: 6 killed out of 8 spawned, plus 5
                             // extra, gives 6/8*100+5 = 80. When enemiesTotal is 0 the previous
                             // courage value is kept.
-                            if (controller.enemiesTotal * 1 != 0)
+                            if (controller.enemiesTotal != 0)
                                 controller.courage = controller.enemiesKilled * 1f / (controller.totalNmbOfSpawnEnemies * 1f) * 100 + controller.extraKrhotinaCourage;
                             // A courage of 50 or more counts as a pass; below 50 costs a life even
                             // though the level was reached.
@@ -185,7 +185,7 @@ public partial class SideScrollControl2D : MonoBehaviour
                                 Object.Instantiate(controller.fadePrefab, new Vector3(0, 0, 124), Quaternion.Euler(90, 0, 0));
                             }
                         }
-                        else if (!passedLevel && !courageCheckEnabled)
+                        else if (!passedLevel && !isDead)
                         {
                             // A failed level always costs a life. Unlike the courage failure,
                             // progress is saved before the game-over check, and default values are
@@ -211,9 +211,9 @@ public partial class SideScrollControl2D : MonoBehaviour
                                 Object.Instantiate(controller.fadePrefab, new Vector3(0, 0, 124), Quaternion.Euler(90, 0, 0));
                             }
                         }
-                        else if (courageCheckEnabled)
+                        else if (isDead)
                         {
-                            // On the courage-check path the scoring is deferred to state 5 after
+                            // On the death path the death sequence is deferred to state 5 after
                             // half a second.
                             return Yield(5, new WaitForSeconds(0.5f));
                         }
@@ -228,22 +228,22 @@ public partial class SideScrollControl2D : MonoBehaviour
     }
 
     [System.Serializable]
-    internal sealed class EffectGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed class UvodnaCutScenaGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal SideScrollControl2D owner;
 
-        public EffectGenerator(SideScrollControl2D sideScrollControl)
+        public UvodnaCutScenaGenerator(SideScrollControl2D sideScrollControl)
         {
             owner = sideScrollControl;
         }
 
         public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new EffectEnumerator(owner);
+            return new UvodnaCutScenaEnumerator(owner);
         }
 
         [System.Serializable]
-        internal sealed class EffectEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+        internal sealed class UvodnaCutScenaEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
         {
             internal Material flashMaterial;
             internal Color flashColor;
@@ -262,7 +262,7 @@ public partial class SideScrollControl2D : MonoBehaviour
             internal Vector3 endPosition;
             internal SideScrollControl2D sideScroll;
 
-            public EffectEnumerator(SideScrollControl2D sideScrollControl)
+            public UvodnaCutScenaEnumerator(SideScrollControl2D sideScrollControl)
             {
                 sideScroll = sideScrollControl;
             }

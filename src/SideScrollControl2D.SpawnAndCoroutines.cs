@@ -100,7 +100,7 @@ public partial class SideScrollControl2D : MonoBehaviour
 
 	IEnumerator UvodnaCutScena()//u eng utvarno cut scena
 	{
-		return new EffectGenerator(this).GetEnumerator();
+		return new UvodnaCutScenaGenerator(this).GetEnumerator();
 	}
 	#endregion
 
@@ -139,10 +139,10 @@ public partial class SideScrollControl2D : MonoBehaviour
 				yield return new WaitForSeconds(controller.specialTime*0.3f);//omogucava se da se napad desava i prije nego animacija zavrsi
 				// The facing is read from the sign of the x scale. Casting to int assumes a scale
 				// of ±1, because fractional values truncate toward 0.
-				int i = (int)controller.myRayTransform.localScale.x;//dohvaca se smjer lika
+				int direkcijaFlakes = (int)controller.myRayTransform.localScale.x;//dohvaca se smjer lika
 				// For example, a specialStrenght of 10 gives flakes lasting 6 s.
 				float flakesTime= controller.specialStrenght*0.6f;//vrijeme trajanja specijalnog poteza
-				controller.SpecialFlakesAction(i, controller.specialFlakesWeaponDistanceX, controller.specialFlakesWeaponDistanceZ, controller.shootShortDistanceStrenght, flakesTime);//dohvati se akcija iz druge metode
+				controller.SpecialFlakesAction(direkcijaFlakes, controller.specialFlakesWeaponDistanceX, controller.specialFlakesWeaponDistanceZ, controller.shootShortDistanceStrenght, flakesTime);//dohvati se akcija iz druge metode
 			}
 			// An idle arrow is moved 100 units up during the attack so it can't be fired. It is
 			// put back only at the end.
@@ -287,23 +287,23 @@ public partial class SideScrollControl2D : MonoBehaviour
 			if (controller.meleeknock)//u eng ukoliko je meleeknock ukljucen
 			if (!controller.isFart)//ukoliko se tipka ne drzi
 			{
-				int isShootPlayer = (int)controller.myRayTransform.localScale.x;//dohvati smjer u koji lik gleda 
-				controller.ShootgunCheckDistance(isShootPlayer, controller.meleeWeaponDistance, controller.meleeWeaponDistanceZ, controller.meleeStrenght, controller.meleeStrenght, controller.meleeBum, true, controller.meleeKnock);//u eng pucaj u smjeru gledanja
+				int direkcijaShoot = (int)controller.myRayTransform.localScale.x;//dohvati smjer u koji lik gleda 
+				controller.ShootgunCheckDistance(direkcijaShoot, controller.meleeWeaponDistance, controller.meleeWeaponDistanceZ, controller.meleeStrenght, controller.meleeStrenght, controller.meleeBum, true, controller.meleeKnock);//u eng pucaj u smjeru gledanja
 			}	
 			else//u eng ukoliko se gumb za upozadje "fart" drzi
 			{
-				int isShootPlayer = 0;
+				int direkcijaFart = 0;
 				if (!controller.isBurp)//u eng pokretni
 				{
 					// The moving variant hits behind the player, and the effect is mirrored to
 					// face that way.
-					isShootPlayer = ((int)-controller.myRayTransform.localScale.x);//u eng ce bit suprotno od smjera gleda lik
+					direkcijaFart = ((int)-controller.myRayTransform.localScale.x);//u eng ce bit suprotno od smjera gleda lik
 				
-					if (isShootPlayer == -1) controller.fart.localScale = new Vector3(1, 1, 1); 
+					if (direkcijaFart == -1) controller.fart.localScale = new Vector3(1, 1, 1); 
 					else controller.fart.localScale = new Vector3(-1, 1, 1);//u eng rotiraj mu odgovaraje	
 				}
-				else isShootPlayer = ((int)controller.myRayTransform.localScale.x);//nepokretni
-				controller.ShootgunCheckDistance(isShootPlayer, controller.meleeWeaponDistance, controller.meleeWeaponDistanceZ, controller.meleeStrenght, controller.meleeStrenght, controller.meleeBum, true, controller.meleeKnock);//u eng pucaj kao napad upozada
+				else direkcijaFart = ((int)controller.myRayTransform.localScale.x);//nepokretni
+				controller.ShootgunCheckDistance(direkcijaFart, controller.meleeWeaponDistance, controller.meleeWeaponDistanceZ, controller.meleeStrenght, controller.meleeStrenght, controller.meleeBum, true, controller.meleeKnock);//u eng pucaj kao napad upozada
 				controller.fart.gameObject.SetActive(true);//aktivira se fart gameObject
 				controller.fart.position = controller.fartInstantiatePosition.position;//postavlja se na odredjenu poziciju
 				if (!controller.isBurp) controller.fart.gameObject.animation.Play("fartAnimEdit");
@@ -453,21 +453,17 @@ public partial class SideScrollControl2D : MonoBehaviour
 			internal MonoBehaviour behaviour;
 			internal int componentIndex;
 			internal Component[] cachedComponents;
-			internal int cachedIndex;
+			internal int cachedLength;
 			internal bool passedLevel;
-			internal bool courageCheckEnabled;
-			internal int goldBonus;
+			internal bool isDead;
+			internal int onlyOneCall;
 			internal SideScrollControl2D controller;
 
-			/// <summary>
-			/// The isDead value is stored as courageCheckEnabled, and onlyOneCall is stored as
-			/// goldBonus.
-			/// </summary>
 			public GameFlowEnumerator(bool prosaoJeLevel, bool isDead, int onlyOneCall, SideScrollControl2D self_)
 			{
 				passedLevel = prosaoJeLevel;
-				courageCheckEnabled = isDead;
-				goldBonus = onlyOneCall;
+				this.isDead = isDead;
+				this.onlyOneCall = onlyOneCall;
 				controller = self_;
 			}
 		}
