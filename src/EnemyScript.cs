@@ -152,8 +152,8 @@ public void  Awake (){
 	enemyTransform = transform;
 	
 	
-	Transform test = enemyTransform.Find("desna ruka.1");
-	enemyAGameObject = test.gameObject;
+	Transform child = enemyTransform.Find("desna ruka.1");
+	enemyAGameObject = child.gameObject;
 	
 	enemyAlive = true;
 	enemyDead = false;

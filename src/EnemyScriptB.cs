@@ -572,8 +572,8 @@ void EnemyShootRay(int distanca, bool shooting){
 	float myPositionY = enemyTransform.position.y;
 	float myPositionZ = enemyTransform.position.z;
 	RaycastHit hit = new RaycastHit();
-	Vector3 myKickStartPosition = new Vector3(myPositionX,myPositionY-1,myPositionZ-0.6f);  
-	Vector3 myKickEndPosition = new Vector3(myPositionX,myPositionY-1,myPositionZ+0.6f);
+	Vector3 origin1 = new Vector3(myPositionX,myPositionY-1,myPositionZ-0.6f);  
+	Vector3 origin2 = new Vector3(myPositionX,myPositionY-1,myPositionZ+0.6f);
 	if(localScaleC == 1){
 		direkcijaE = enemyTransform.TransformDirection(Vector3.right);
 	}
@@ -582,7 +582,7 @@ void EnemyShootRay(int distanca, bool shooting){
 		direkcijaE = enemyTransform.TransformDirection(-Vector3.right);
 	}
 
-	if(Physics.Raycast(myKickStartPosition, direkcijaE, out hit,distanca,layerMaskPlayer)|| Physics.Raycast(myKickEndPosition, direkcijaE, out hit,distanca,layerMaskPlayer)){
+	if(Physics.Raycast(origin1, direkcijaE, out hit,distanca,layerMaskPlayer)|| Physics.Raycast(origin2, direkcijaE, out hit,distanca,layerMaskPlayer)){
 		if(hit.collider.gameObject.tag == "Player"){
 			hit.collider.animation.Play("promjenaboje");
 			if(shooting==false){

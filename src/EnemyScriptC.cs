@@ -192,13 +192,13 @@ public class EnemyScriptC : MonoBehaviour{
 		// per second. This runs even while enemyCAlive is false, so knockback still moves an enemy
 		// that is playing its hurt clip.
 		if(EnemyCAlive()){
-			float tmpX = player.position.x;
-			float tmpY = player.position.y;
-			float tmpZ = player.position.z;
-			float tmpMeX = enemyTransform.position.x;
-			float tmpMeY = enemyTransform.position.y;
-			float tmpMeZ = enemyTransform.position.z;
-			distancaEnemyPlayer = new Vector3(tmpX - tmpMeX,tmpY - tmpMeY,tmpZ - tmpMeZ);
+			float playerX = player.position.x;
+			float playerY = player.position.y;
+			float playerZ = player.position.z;
+			float enemyX = enemyTransform.position.x;
+			float enemyY = enemyTransform.position.y;
+			float enemyZ = enemyTransform.position.z;
+			distancaEnemyPlayer = new Vector3(playerX - enemyX,playerY - enemyY,playerZ - enemyZ);
 			float distanX = distancaEnemyPlayer.x;
 			float distanZ = distancaEnemyPlayer.z;
 			// randomNumber is 0 or 1, drawn again every frame, so each distance threshold below
@@ -443,12 +443,12 @@ public class EnemyScriptC : MonoBehaviour{
 		// localScale.x is kept at 1 or -1 by Update, so casting it to int gives the side the enemy
 		// faces.
 		int strana = (int)enemyTransform.localScale.x;
-		float tmpX = enemyTransform.position.x;
-		float tmpY = enemyTransform.position.y;
-		float tmpZ = enemyTransform.position.z;
+		float myPositionX = enemyTransform.position.x;
+		float myPositionY = enemyTransform.position.y;
+		float myPositionZ = enemyTransform.position.z;
 		RaycastHit hit;
-		Vector3 origin1 = new Vector3(tmpX,tmpY-1,tmpZ-0.6f);
-		Vector3 origin2 = new Vector3(tmpX,tmpY-1,tmpZ+0.6f);
+		Vector3 origin1 = new Vector3(myPositionX,myPositionY-1,myPositionZ-0.6f);
+		Vector3 origin2 = new Vector3(myPositionX,myPositionY-1,myPositionZ+0.6f);
 		if(strana==1)direkcijaE = enemyTransform.TransformDirection(Vector3.right); 
 		else direkcijaE = enemyTransform.TransformDirection(-Vector3.right);			
 		if(Physics.Raycast(origin1,direkcijaE, out hit, distanca,layerMaskPlayer) || Physics.Raycast(origin2,direkcijaE, out hit, distanca,layerMaskPlayer))
