@@ -40,7 +40,7 @@ public class CharacterSelector : MonoBehaviour
     {
         for (int j = 0; j < 2; j++)
         {
-            bool flag = false;
+            bool canCharacterZoneFire = false;
             characterClass[j].canCharacterPadTime = Time.time + 0.05f;
             // A pad is re-armed only after the finger lifts, so holding a finger down selects once
             // and not on every frame.
@@ -48,10 +48,10 @@ public class CharacterSelector : MonoBehaviour
                 characterClass[j].canCharacterPad = true;
             if (characterClass[j].canCharacterPad && characterClass[j].characterPad.IsFingerDown())
             {
-                flag = true;
+                canCharacterZoneFire = true;
                 characterClass[j].canCharacterPad = false;
             }
-            if (flag)
+            if (canCharacterZoneFire)
             {
                 // The last pad pressed in a frame wins if both fire; each press starts another
                 // LoadStageSelector coroutine.

@@ -44,9 +44,9 @@ public class CourageScript : MonoBehaviour
         courageMultiPozicija = (Transform)GameObject.Find("Courage/ReservePozicija").GetComponent(typeof(Transform));
         // The group starts 100 units above its resting spot; every show lowers it by 100 and every
         // hide raises it by 100, so shows and hides must stay paired.
-        float num = courageGrupa.transform.position.y + 100;
+        float raisedY = courageGrupa.transform.position.y + 100;
         Vector3 position = courageGrupa.transform.position;
-        position.y = num;
+        position.y = raisedY;
         courageGrupa.transform.position = position;
     }
 
@@ -61,83 +61,73 @@ public class CourageScript : MonoBehaviour
     {
         // Lowers the group without a matching raise, so calling this twice leaves the group 200
         // units lower.
-        float num = courageGrupa.transform.position.y - 100;
+        float loweredY = courageGrupa.transform.position.y - 100;
         Vector3 position = courageGrupa.transform.position;
-        position.y = num;
+        position.y = loweredY;
         courageGrupa.transform.position = position;
         // Rank bands: below 50 is index 4, 50 to 79 is index 3, 80 to 89 is index 2, 90 to 99 is
         // index 1, and 100 or more is index 0. A score of 85 shows index 2.
         if (curCourage < 50)
         {
             // Only the y value is copied from the anchor, so the badge keeps its own x and z.
-            float y = couragePozicija.position.y;
-            Vector3 position2 = courageGui[4].position;
-            float y2 = y;
-            position2.y = y2;
-            courageGui[4].position = position2;
-            float y3 = courageMultiPozicija.position.y;
-            Vector3 position3 = courageGuiMulti[4].position;
-            float y4 = y3;
-            position3.y = y4;
-            courageGuiMulti[4].position = position3;
+            float gui4TargetY = couragePozicija.position.y;
+            Vector3 gui4Position = courageGui[4].position;
+            gui4Position.y = gui4TargetY;
+            courageGui[4].position = gui4Position;
+            float guiMulti4TargetY = courageMultiPozicija.position.y;
+            Vector3 guiMulti4Position = courageGuiMulti[4].position;
+            guiMulti4Position.y = guiMulti4TargetY;
+            courageGuiMulti[4].position = guiMulti4Position;
         }
         else
         {
             if (curCourage < 80)
             {
-                float y5 = couragePozicija.position.y;
-                Vector3 position4 = courageGui[3].position;
-                float y6 = y5;
-                position4.y = y6;
-                courageGui[3].position = position4;
-                float y7 = courageMultiPozicija.position.y;
-                Vector3 position5 = courageGuiMulti[3].position;
-                float y8 = y7;
-                position5.y = y8;
-                courageGuiMulti[3].position = position5;
+                float gui3TargetY = couragePozicija.position.y;
+                Vector3 gui3Position = courageGui[3].position;
+                gui3Position.y = gui3TargetY;
+                courageGui[3].position = gui3Position;
+                float guiMulti3TargetY = courageMultiPozicija.position.y;
+                Vector3 guiMulti3Position = courageGuiMulti[3].position;
+                guiMulti3Position.y = guiMulti3TargetY;
+                courageGuiMulti[3].position = guiMulti3Position;
             }
             else
             {
                 if (curCourage < 90)
                 {
-                    float y9 = couragePozicija.position.y;
-                    Vector3 position6 = courageGui[2].position;
-                    float y10 = y9;
-                    position6.y = y10;
-                    courageGui[2].position = position6;
-                    float y11 = courageMultiPozicija.position.y;
-                    Vector3 position7 = courageGuiMulti[2].position;
-                    float y12 = y11;
-                    position7.y = y12;
-                    courageGuiMulti[2].position = position7;
+                    float gui2TargetY = couragePozicija.position.y;
+                    Vector3 gui2Position = courageGui[2].position;
+                    gui2Position.y = gui2TargetY;
+                    courageGui[2].position = gui2Position;
+                    float guiMulti2TargetY = courageMultiPozicija.position.y;
+                    Vector3 guiMulti2Position = courageGuiMulti[2].position;
+                    guiMulti2Position.y = guiMulti2TargetY;
+                    courageGuiMulti[2].position = guiMulti2Position;
                 }
                 else
                 {
                     if (curCourage < 100)
                     {
-                        float y13 = couragePozicija.position.y;
-                        Vector3 position8 = courageGui[1].position;
-                        float y14 = y13;
-                        position8.y = y14;
-                        courageGui[1].position = position8;
-                        float y15 = courageMultiPozicija.position.y;
-                        Vector3 position9 = courageGuiMulti[1].position;
-                        float y16 = y15;
-                        position9.y = y16;
-                        courageGuiMulti[1].position = position9;
+                        float gui1TargetY = couragePozicija.position.y;
+                        Vector3 gui1Position = courageGui[1].position;
+                        gui1Position.y = gui1TargetY;
+                        courageGui[1].position = gui1Position;
+                        float guiMulti1TargetY = courageMultiPozicija.position.y;
+                        Vector3 guiMulti1Position = courageGuiMulti[1].position;
+                        guiMulti1Position.y = guiMulti1TargetY;
+                        courageGuiMulti[1].position = guiMulti1Position;
                     }
                     else
                     {
-                        float y17 = couragePozicija.position.y;
-                        Vector3 position10 = courageGui[0].position;
-                        float y18 = y17;
-                        position10.y = y18;
-                        courageGui[0].position = position10;
-                        float y19 = courageMultiPozicija.position.y;
-                        Vector3 position11 = courageGuiMulti[0].position;
-                        float y20 = y19;
-                        position11.y = y20;
-                        courageGuiMulti[0].position = position11;
+                        float gui0TargetY = couragePozicija.position.y;
+                        Vector3 gui0Position = courageGui[0].position;
+                        gui0Position.y = gui0TargetY;
+                        courageGui[0].position = gui0Position;
+                        float guiMulti0TargetY = courageMultiPozicija.position.y;
+                        Vector3 guiMulti0Position = courageGuiMulti[0].position;
+                        guiMulti0Position.y = guiMulti0TargetY;
+                        courageGuiMulti[0].position = guiMulti0Position;
                     }
                 }
             }

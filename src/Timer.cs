@@ -49,9 +49,9 @@ public class Timer :MonoBehaviour
             PrikazVremena(true); 
     }
 
-    public virtual void PrikazVremena(bool timeIsUp)
+    public virtual void PrikazVremena(bool timeLeft)
     { 
-        if (timeIsUp)
+        if (timeLeft)
         {         
             // Example: 75.4 seconds left gives 1:15.
             minutes = (int)( preostaloVrijeme / 60);
@@ -71,7 +71,7 @@ public class Timer :MonoBehaviour
              }
              }
              }
-        else if (timeIsUp == false)
+        else if (timeLeft == false)
         {
             timeStr = "0:00";			
             teksTimer.transform.Translate(-Vector3.right * Time.deltaTime );

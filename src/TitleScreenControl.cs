@@ -98,11 +98,11 @@ public class TitleScreenControl : MonoBehaviour
 		// Width over height as a float, then rounded to two decimals so common ratios compare
 		// equal to short literals: 1024x768 gives 1.3333, which rounds to 1.33, and 800x480 gives
 		// 1.6667, which rounds to 1.67.
-		float screenRatio = (float)Screen.width * 1.0f / (Screen.height * 1.0f);
-		float floatA = Mathf.Round(screenRatio * 100) / 100;
+		float screenRatio = (float)Screen.width / (Screen.height * 1.0f);
+		float roundedRatio = Mathf.Round(screenRatio * 100) / 100;
 		// Each branch matches either the rounded ratio or an exact resolution list. A screen that
 		// matches neither, or matches the 1.5 branch, keeps the positions set in the scene.
-		if(floatA == 1.33f || (Screen.width == 320 && Screen.height == 240) || (Screen.width == 640 && Screen.height == 480) || (Screen.width == 1024 && Screen.height == 768) || (Screen.width == 1536 && Screen.height == 1152) || (Screen.width == 2048 && Screen.height == 1536))
+		if(roundedRatio == 1.33f || (Screen.width == 320 && Screen.height == 240) || (Screen.width == 640 && Screen.height == 480) || (Screen.width == 1024 && Screen.height == 768) || (Screen.width == 1536 && Screen.height == 1152) || (Screen.width == 2048 && Screen.height == 1536))
 		{
 			// On 4:3 screens the board, title, best score and how-to-play panel are all moved or
 			// shrunk. Wider ratios only shift the title and the best score.
@@ -125,7 +125,7 @@ public class TitleScreenControl : MonoBehaviour
 			Transform HowToPlayObj = GameObject.Find("HowToPlay").GetComponent(typeof(Transform)) as Transform;
 			HowToPlayObj.localScale = new Vector3(0.88f, 0.88f, 0.88f);
 		}
-		else if(floatA == 1.67f || floatA == 1.66f || floatA == 1.65f || (Screen.width == 400 && Screen.height == 240) || (Screen.width == 800 && Screen.height == 480) || (Screen.width == 1280 && Screen.height == 768) || (Screen.width == 1920 && Screen.height == 1152) || (Screen.width == 2560 && Screen.height == 1536))
+		else if(roundedRatio == 1.67f || roundedRatio == 1.66f || roundedRatio == 1.65f || (Screen.width == 400 && Screen.height == 240) || (Screen.width == 800 && Screen.height == 480) || (Screen.width == 1280 && Screen.height == 768) || (Screen.width == 1920 && Screen.height == 1152) || (Screen.width == 2560 && Screen.height == 1536))
 		{
 			Vector3 titlePosition = rebelHeroText.transform.position;
 			titlePosition.x = -11.654f;
@@ -134,7 +134,7 @@ public class TitleScreenControl : MonoBehaviour
 			bestScorePosition.x = -1.7f;
 			bestScoreNull.transform.localPosition = bestScorePosition;
 		}
-		else if(floatA == 1.78f || (Screen.width == 432 && Screen.height == 240) || (Screen.width == 854 && Screen.height == 480) || (Screen.width == 1920 && Screen.height == 1080))
+		else if(roundedRatio == 1.78f || (Screen.width == 432 && Screen.height == 240) || (Screen.width == 854 && Screen.height == 480) || (Screen.width == 1920 && Screen.height == 1080))
 		{
 			Vector3 titlePosition = rebelHeroText.transform.position;
 			titlePosition.x = -12.33f;
@@ -143,10 +143,10 @@ public class TitleScreenControl : MonoBehaviour
 			bestScorePosition.x = -2;
 			bestScoreNull.transform.localPosition = bestScorePosition;
 		}
-		else if(floatA == 1.5f)
+		else if(roundedRatio == 1.5f)
 		{
 		}
-		else if(floatA == 1.6f || floatA == 1.6f || (Screen.width == 1280 && Screen.height == 800) || (Screen.width == 1920 && Screen.height == 1200) || (Screen.width == 2560 && Screen.height == 1600))
+		else if(roundedRatio == 1.6f || roundedRatio == 1.6f || (Screen.width == 1280 && Screen.height == 800) || (Screen.width == 1920 && Screen.height == 1200) || (Screen.width == 2560 && Screen.height == 1600))
 		{
 			Vector3 titlePosition = rebelHeroText.transform.position;
 			titlePosition.x = -10.8f;
@@ -155,7 +155,7 @@ public class TitleScreenControl : MonoBehaviour
 			bestScorePosition.x = -1.15f;
 			bestScoreNull.transform.localPosition = bestScorePosition;
 		}
-		else if((Screen.width == 1024 && Screen.height == 600) || floatA == 1.71f || floatA == 1.7f)
+		else if((Screen.width == 1024 && Screen.height == 600) || roundedRatio == 1.71f || roundedRatio == 1.7f)
 		{
 			Vector3 titlePosition = rebelHeroText.transform.position;
 			titlePosition.x = -12.33f;
