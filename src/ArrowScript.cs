@@ -95,8 +95,7 @@ public class ArrowScript : MonoBehaviour {
   }
 
   public virtual void  Start (){
-    int scale;
-    scale = ((int)(playerGameObject.transform.localScale.x));
+    int scale = ((int)(playerGameObject.transform.localScale.x));
     brzinaX = minBrzinaX*scale;
     endTime = Time.time + maxTrajanje;
   }

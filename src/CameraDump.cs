@@ -37,7 +37,7 @@ public class CameraDump : MonoBehaviour {
     ResetCameraAngle();
     // Aspect ratio rounded to one decimal, e.g. 1024/768 = 1.333 rounds to 1.3, which selects the
     // wider zoom range below.
-    float ratio = ((float)(Screen.width)) * 1f / (((float)(Screen.height)) * 1f);
+    float ratio = ((float)(Screen.width)) / (((float)(Screen.height)));
     float prviDecimal = Mathf.Round(ratio * 10) / 10;
     if ((Screen.width == 1024 && Screen.height == 768) || (Screen.width == 2048 && Screen.height == 1536) || prviDecimal == 1.3f) iPadZoom = true;
   }
@@ -120,13 +120,13 @@ public class CameraDump : MonoBehaviour {
     cZoomVrijeme += Time.deltaTime * 0.5f;
     if (!iPadZoom)
     {
-      camera.fieldOfView = (float)Mathf.Lerp(1.8f, 1.3f, cZoomVrijeme);
-      backGroundCamera.fieldOfView = (float) Mathf.Lerp(1.8f, 1.3f, cZoomVrijeme);
+      camera.fieldOfView = Mathf.Lerp(1.8f, 1.3f, cZoomVrijeme);
+      backGroundCamera.fieldOfView = Mathf.Lerp(1.8f, 1.3f, cZoomVrijeme);
     }
     else
     {
-      camera.fieldOfView = (float) Mathf.Lerp(2, 1.5f, cZoomVrijeme);
-      backGroundCamera.fieldOfView = (float) Mathf.Lerp(2, 1.5f, cZoomVrijeme);
+      camera.fieldOfView = Mathf.Lerp(2, 1.5f, cZoomVrijeme);
+      backGroundCamera.fieldOfView = Mathf.Lerp(2, 1.5f, cZoomVrijeme);
     }
   }
 }

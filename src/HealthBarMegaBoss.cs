@@ -76,17 +76,17 @@ public class HealthBarMegaBoss : MonoBehaviour
     public virtual IEnumerator HealtBarOver ()
 {
                   // Brings the overlay to the bar's height so it shows for the flash.
-                  float startX = healthBar.position.y;
+                  float startY = healthBar.position.y;
         Vector3 startPosition = healtBarOver.position;
-        startPosition.y = startX;
+        startPosition.y = startY;
         healtBarOver.position = startPosition;
 
         yield return new WaitForSeconds (0.1f);
 
         // Moves the overlay 100 units up from wherever it is then, which hides it again.
-        float nowX = healtBarOver.position.y+100;
+        float nowY = healtBarOver.position.y+100;
         Vector3 nowPosition = healtBarOver.position;
-        nowPosition.y = nowX;
+        nowPosition.y = nowY;
         healtBarOver.position = nowPosition;
     }
     
