@@ -552,8 +552,8 @@ public partial class SideScrollControl2D : MonoBehaviour{
 			if (cameraSkripta.cameraShake) cameraSkripta.cameraShake = false;
 			
 			float shineExpPrefabNewXPosition = shineExpPrefab.position.x + 100;
-			Vector3 positionPause = shineExpPrefab.position;
-			shineExpPrefab.position = positionPause = new Vector3(shineExpPrefabNewXPosition, positionPause.y, positionPause.z);
+			Vector3 positionShine = shineExpPrefab.position;
+			shineExpPrefab.position = positionShine = new Vector3(shineExpPrefabNewXPosition, positionShine.y, positionShine.z);
 			
 			shineExpPrefab.gameObject.SetActive(false);
 		}else{	
@@ -565,8 +565,8 @@ public partial class SideScrollControl2D : MonoBehaviour{
 			if (cameraSkripta.cameraShake) cameraSkripta.cameraShake = false;
 			
 			float shineExpPrefabNewXPosition = shineExpPrefabLarge.position.x + 100;
-			Vector3 positionPause = shineExpPrefabLarge.position;
-			shineExpPrefabLarge.position = positionPause = new Vector3(shineExpPrefabNewXPosition, positionPause.y, positionPause.z);
+			Vector3 positionShine = shineExpPrefabLarge.position;
+			shineExpPrefabLarge.position = positionShine = new Vector3(shineExpPrefabNewXPosition, positionShine.y, positionShine.z);
 			
 			shineExpPrefabLarge.gameObject.SetActive(false);
 		}

@@ -457,7 +457,7 @@ using Random = UnityEngine.Random;
 			// Accuracy is a percentage of hits over all shots. For example, 30 hits and 10 misses
 			// give 75. With no shots it is 0, which avoids dividing by zero.
 			if(brojPromasaja * 1.0f + brojPogodaka * 1.0f != 0)
-				accuracy = ((float)brojPogodaka * 1.0f) / (brojPromasaja * 1.0f + brojPogodaka * 1.0f) * 100;
+				accuracy = ((float)brojPogodaka) / (brojPromasaja * 1.0f + brojPogodaka * 1.0f) * 100;
 			else
 				accuracy = 0;
 			// The fraction is truncated, so 66.7 is stored as 66.

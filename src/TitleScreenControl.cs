@@ -98,7 +98,7 @@ public class TitleScreenControl : MonoBehaviour
 		// Width over height as a float, then rounded to two decimals so common ratios compare
 		// equal to short literals: 1024x768 gives 1.3333, which rounds to 1.33, and 800x480 gives
 		// 1.6667, which rounds to 1.67.
-		float screenRatio = (float)Screen.width / (Screen.height * 1.0f);
+		float screenRatio = (float)Screen.width / Screen.height;
 		float roundedRatio = Mathf.Round(screenRatio * 100) / 100;
 		// Each branch matches either the rounded ratio or an exact resolution list. A screen that
 		// matches neither, or matches the 1.5 branch, keeps the positions set in the scene.
