@@ -1415,8 +1415,7 @@ public class WeaponShopControl : MonoBehaviour {
 			
 			// Indexed by the new level (1–4), so weaponUpgradePriceArray needs at least five
 			// entries. The value is the price of the next upgrade.
-			int weaponUpgradePrice=weaponShopClass[i].weaponUpgradePriceArray[weaponShopClass[i].weaponUpgradeLevel];
-			weaponShopClass[i].weaponUpgradePrice=weaponUpgradePrice;
+			weaponShopClass[i].weaponUpgradePrice=weaponShopClass[i].weaponUpgradePriceArray[weaponShopClass[i].weaponUpgradeLevel];
 			print ("weaponShopClass[i].weaponMaxAmmo "+weaponShopClass[i].weaponMaxAmmo);
 			// Only the stats of a shooting or special weapon in use go to gameScript here. A melee
 			// upgrade reaches gameScript the next time WeaponShopActivate runs for that slot.
@@ -1472,8 +1471,7 @@ public class WeaponShopControl : MonoBehaviour {
 		for (int i=0;i<22;i++){
 			for (int j=1;j<5;j++)
 				if (j==weaponShopClass[i].weaponUpgradeLevel){
-					int weaponUpgradePrice=weaponShopClass[i].weaponUpgradePriceArray[j];
-					weaponShopClass[i].weaponUpgradePrice=weaponUpgradePrice;
+					weaponShopClass[i].weaponUpgradePrice=weaponShopClass[i].weaponUpgradePriceArray[j];
 				}
 		}
 	}
